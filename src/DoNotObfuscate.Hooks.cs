@@ -1,0 +1,6 @@
+public sealed partial class DoNotObfuscate
+{
+    internal static void InitializeBase(DoNotObfuscate a)
+    {
+    }
+}

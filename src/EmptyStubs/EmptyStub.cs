@@ -1,0 +1,9 @@
+namespace EmptyStubs
+{
+    internal static class EmptyStub
+    {
+        internal static void DoNothing()
+        {
+        }
+    }
+}
