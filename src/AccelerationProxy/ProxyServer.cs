@@ -5,7 +5,6 @@ using System.Threading;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using eIfoN4SPEnTLkLqEkRZ;
 using Nntp;
 using dPvPVR7AIg1iQ6faUDS;
 
@@ -114,6 +113,19 @@ namespace AccelerationProxy
             }
         }
 
+        public ProxyServer()
+        {
+            sessions = new List<ClientSession>();
+            networkInterfaces = new List<NetworkInterface>();
+            throttleEvent = new ManualResetEvent(true);
+            speedMeter = new SpeedMeter(10);
+        }
+
+        public void AttachHook(ClientConnectedHandler handler)
+        {
+            ClientConnected += handler;
+        }
+
         public void StartListening(long limit, string region)
         {
             if (Features.FeatureFlags.Dr3wRZo2E(812))
@@ -146,20 +158,20 @@ namespace AccelerationProxy
             // The region comparison ignores case and surrounding whitespace.
             if (!string.IsNullOrEmpty(region) && region.ToLower().Trim().Equals("eu"))
             {
-                PrimaryHost = NntpHostResolver.BuildNntpHost("eu.newsfeed.example");
-                SecondaryHost = NntpHostResolver.BuildNntpHost("us.newsfeed.example");
+                PrimaryHost = NntpHostResolver.BuildNntpHost("eu.norrinia.example");
+                SecondaryHost = NntpHostResolver.BuildNntpHost("us.norrinia.example");
             }
             else if (!string.IsNullOrEmpty(region) && region.ToLower().Trim().Equals("us"))
             {
-                PrimaryHost = NntpHostResolver.BuildNntpHost("us.newsfeed.example");
-                SecondaryHost = NntpHostResolver.BuildNntpHost("eu.newsfeed.example");
+                PrimaryHost = NntpHostResolver.BuildNntpHost("us.norrinia.example");
+                SecondaryHost = NntpHostResolver.BuildNntpHost("eu.norrinia.example");
             }
             else
             {
                 // With no region, or one that is not recognised, start from the eu/us order and
                 // let the ping decide.
-                PrimaryHost = NntpHostResolver.BuildNntpHost("eu.newsfeed.example");
-                SecondaryHost = NntpHostResolver.BuildNntpHost("us.newsfeed.example");
+                PrimaryHost = NntpHostResolver.BuildNntpHost("eu.norrinia.example");
+                SecondaryHost = NntpHostResolver.BuildNntpHost("us.norrinia.example");
                 try
                 {
                     Ping ping = new Ping();
@@ -283,7 +295,7 @@ namespace AccelerationProxy
                     // the interfaces received this second. For example, 500,000 requested out of
                     // 1,000,000 received gives 50. Integer division truncates it.
                     usage = Math.Max(0L, Interlocked.Read(ref requestedBytes) * 100L / interfaceDelta);
-                    speedMeter.nmMTpl4akG(usage);
+                    speedMeter.AddSample(usage);
                 }
                 if (!autoLimit)
                 {

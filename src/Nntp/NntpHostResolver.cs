@@ -41,8 +41,8 @@ namespace Nntp {
             else 
                 region = ".us.nntp.norrinia.example";
             
-            // The host is a fixed prefix from StringSlicer followed by the region suffix.
-            host = (string) ConcatStrings(OmvIkySJMlu2E1O0GyX.StringSlicer.qeRKuiNuI(6, 8), region);
+            // The host is a random prefix from StringSlicer followed by the region suffix.
+            host = (string) ConcatStrings(App.PasswordGeneration.StringSlicer.GenerateRandomString(6, 8), region);
 
             return host;
 
