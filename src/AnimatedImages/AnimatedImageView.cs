@@ -15,6 +15,14 @@ namespace AnimatedImages {
         /// <summary>Locking object.</summary>
         private object syncRoot;
 
+        /// <summary>Shows an image; a GIF with several frames is animated once started.</summary>
+        /// <param name = "image">Image.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public AnimatedImageView(Image image) {
+            AnimatedImage = image;
+            syncRoot = new object();
+        }
+
         /// <summary>Gets the scaled size of the image; setting it has no effect.</summary>
         public override Size Size {
             // The width reads AnimatedImage.Size and the height reads GetImageSize plus Scale, but

@@ -154,7 +154,7 @@ namespace Animation {
       this.RaiseBoundsChanged();
     }
     public void AddEntry(long a, PositionedObject e) {
-      this.Register(new Entry(a, e));
+      this.Register(new Entry(a, e) { renderer = e });
     }
     public void AddTimelineEntry(long a, Timeline e) {
       this.Register(new Entry(a, ((AnimationClock)(e))));
@@ -190,7 +190,7 @@ namespace Animation {
         }
         // The clock gets time relative to its own start. A false result marks the entry done and
         // stops its clock; for example, an offset of 500 ms read at 1200 ms passes 700.
-        bool i = e.clock.ViNEG4oK1D(a - e.startTime);
+        bool i = e.clock.Update(a - e.startTime);
         if (!i) {
           e.isDone = true;
           e.clock.Stop();

@@ -15,6 +15,22 @@ namespace BoundsTweens
 
         private Rectangle originalBounds;
 
+        /// <summary>
+        /// Without a start, the tween starts from the sprite's bounds at Start.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BoundsTween(IRegion end)
+            : this(null, end)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BoundsTween(IRegion start, IRegion end)
+        {
+            StartBounds = start;
+            EndBounds = end;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Start()
         {

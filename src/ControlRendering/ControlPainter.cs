@@ -15,6 +15,18 @@ namespace ControlRendering
 	public class ControlPainter
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ControlPainter(Control surface, Animation.AnimationController renderer)
+		{
+			this.syncRoot = new object();
+			this.SetSurface(surface);
+			this.SetRenderer(renderer);
+			renderer.Started += new EventHandler<App.Startup.InitializationEventArgs>(this.AttachPaintHandler);
+			renderer.Completed += new EventHandler<App.Probes.ProbeEventArgs>(this.DetachHandlers);
+			renderer.BoundsChanged += new EventHandler<App.Geometry.BoundsEventArgs>(this.InvalidateLocked);
+			renderer.Ticked += new EventHandler<App.Flags.FlagEventArgs>(this.OnFlagChanged);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
 		public Control GetSurface()
 		{

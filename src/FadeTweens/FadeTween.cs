@@ -30,6 +30,15 @@ namespace FadeTweens
         private float originalOpacity;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public FadeTween(int fadeInTime, int holdTime, int fadeOutTime, int pauseTime)
+        {
+            FadeInTime = fadeInTime;
+            HoldTime = holdTime;
+            FadeOutTime = fadeOutTime;
+            PauseTime = pauseTime;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Start()
         {
             originalOpacity = GetOpacity(Sprite);

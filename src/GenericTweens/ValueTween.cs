@@ -56,51 +56,51 @@ namespace GenericTweens
 			// different type than T.
 			if (typeof(T) == typeof(int))
 			{
-				value = dhE6FrFfJ((int)fromValue, (int)toValue, a);
+				value = Interpolate((int)fromValue, (int)toValue, a);
 			}
 			else if (typeof(T) == typeof(float))
 			{
-				value = meWLPbrNY((float)fromValue, (float)toValue, a);
+				value = Interpolate((float)fromValue, (float)toValue, a);
 			}
 			else if (typeof(T) == typeof(long))
 			{
-				value = rtkMgwFT9((long)fromValue, (long)toValue, a);
+				value = Interpolate((long)fromValue, (long)toValue, a);
 			}
 			else if (typeof(T) == typeof(Point))
 			{
-				value = SFmKd6utP((Point)fromValue, (Point)toValue, a);
+				value = Interpolate((Point)fromValue, (Point)toValue, a);
 			}
 			else if (typeof(T) == typeof(Rectangle))
 			{
-				value = AnYw5lyO9((Rectangle)fromValue, (Rectangle)toValue, a);
+				value = Interpolate((Rectangle)fromValue, (Rectangle)toValue, a);
 			}
 			else if (typeof(T) == typeof(Size))
 			{
-				value = cMZSkYaSj((Size)fromValue, (Size)toValue, a);
+				value = Interpolate((Size)fromValue, (Size)toValue, a);
 			}
 			else if (typeof(T) == typeof(PointF))
 			{
-				value = tTseUmC84((PointF)fromValue, (PointF)toValue, a);
+				value = Interpolate((PointF)fromValue, (PointF)toValue, a);
 			}
 			else if (typeof(T) == typeof(RectangleF))
 			{
-				value = aeq((RectangleF)fromValue, (RectangleF)toValue, a);
+				value = Interpolate((RectangleF)fromValue, (RectangleF)toValue, a);
 			}
 			else if (typeof(T) == typeof(SizeF))
 			{
-				value = IWbIsn7W4((SizeF)fromValue, (SizeF)toValue, a);
+				value = Interpolate((SizeF)fromValue, (SizeF)toValue, a);
 			}
 			else if (typeof(T) == typeof(char))
 			{
-				value = ZXvt1pZAS((char)fromValue, (char)toValue, a);
+				value = Interpolate((char)fromValue, (char)toValue, a);
 			}
 			else if (typeof(T) == typeof(string))
 			{
-				value = aOpG4BOWf((string)fromValue, (string)toValue, a);
+				value = Interpolate((string)fromValue, (string)toValue, a);
 			}
 			else if (typeof(T) == typeof(Color))
 			{
-				value = aer((Color)fromValue, (Color)toValue, a);
+				value = Interpolate((Color)fromValue, (Color)toValue, a);
 			}
 
 			SetValue(value);

@@ -13,6 +13,13 @@ namespace OpacityTweens
         private float originalOpacity;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public OpacityTween(float start, float end)
+        {
+            StartOpacity = start;
+            EndOpacity = end;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Start()
         {
             // Records the opacity at start so Reset can restore it, whatever StartOpacity is.

@@ -13,6 +13,13 @@ namespace ScaleTweens
         private float originalScale;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public ScaleTween(float start, float end)
+        {
+            StartScale = start;
+            EndScale = end;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Start()
         {
             // Records the scale at start so Reset can restore it, independent of StartScale.

@@ -154,7 +154,7 @@ namespace Shapes2
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static PathTweens.PathTween CreateChainWithTag(Regions.IRegion target, Easings.EasingFunction easing)
+		public static PathTweens.PathTween CreateChainWithTag(Regions.IRegion target, m1OZ1NjpHT2ByexubY1.Trajectory easing)
 		{
 			// The null locator is passed explicitly so the easing overload can be reached without
 			// a start path.
@@ -163,7 +163,7 @@ namespace Shapes2
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static PathTweens.PathTween CreateChainWithSource(Regions.IRegion target, Sources.AssetKind kind, Easings.EasingFunction easing)
+		public static PathTweens.PathTween CreateChainWithSource(Regions.IRegion target, Sources.AssetKind kind, m1OZ1NjpHT2ByexubY1.Trajectory easing)
 		{
 			// The last locator wraps the same target region with the given kind, while the second
 			// argument stays null.

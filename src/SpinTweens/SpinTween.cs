@@ -13,6 +13,13 @@ namespace SpinTweens
         protected float StartSpin;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public SpinTween(float start, float end)
+        {
+            StartSpin = start;
+            EndSpin = end;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Start()
         {
             // Records the spin at start so Reset can restore it; the tween itself runs from

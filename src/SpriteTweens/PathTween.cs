@@ -33,8 +33,8 @@ namespace SpriteTweens
 				Locator = (PathLocator)LoadAsset((AssetKind)5);
 			}
 
-			cr8NA3Gys(Path);
-			cr8NA3Gys(Locator);
+			BindLocation(Path);
+			BindLocation(Locator);
 
 			// The follower is rebuilt on every Start, so it always uses the current path, locator
 			// and sprite.
@@ -47,8 +47,8 @@ namespace SpriteTweens
 		{
 			// The progress must be stored on the path before the follower is asked for a position,
 			// so the location read back matches this frame.
-			Path.tI3cEWGVm = a;
-			SetLocation(Sprite, follower.iCOADj4oUg());
+			Path.Position = a;
+			SetLocation(Sprite, follower.GetLocation());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -10,6 +10,9 @@ namespace TextTweens
 		public string TargetValue;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TextTween(string a) => TargetValue = a;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected TextTarget Target() => (TextTarget)(object)Sprite;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -24,7 +27,7 @@ namespace TextTweens
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override void Apply(float a) => SetText(Target(), aOpG4BOWf(StartValue, TargetValue, a));
+		public override void Apply(float a) => SetText(Target(), Interpolate(StartValue, TargetValue, a));
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Reset() => SetText(Target(), StartValue);
 

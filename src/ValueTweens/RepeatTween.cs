@@ -12,6 +12,13 @@ namespace ValueTweens
 		public InnerTween Inner;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RepeatTween(int a, InnerTween e)
+		{
+			RepeatCount = a;
+			Inner = e;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Start() => FEeRIDYYI(Inner);
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,6 +23,10 @@ namespace App.Flags {
 
 namespace App.Geometry {
     public class BoundsEventArgs : EventArgs {
+        public BoundsEventArgs() { }
+
+        public BoundsEventArgs(Rectangle a) { this.Bounds = a; }
+
         /// <summary>
         /// Holds the default empty Rectangle until assigned.
         /// </summary>
