@@ -15,6 +15,16 @@ namespace CellSorting
 
         private CellComparer nextComparer;
 
+        /// <summary>
+        /// Orders rows by the column's values in this order; ties go to the next comparer, if any.
+        /// </summary>
+        public CellComparer(v82uOPbswmqeNLMJuVU.ListColumn column, System.Windows.Forms.SortOrder order, CellComparer next)
+        {
+            this.column = column;
+            this.sortOrder = order;
+            this.nextComparer = next;
+        }
+
         public int Compare(object x, object y)
         {
             int num = 0;

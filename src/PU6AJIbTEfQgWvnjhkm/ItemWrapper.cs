@@ -1,0 +1,6 @@
+namespace PU6AJIbTEfQgWvnjhkm
+{
+    public class ItemWrapper
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RowSorting
+{
+    public partial class RowComparer
+    {
+        internal static void InitializeInstance(RowComparer a)
+        {
+        }
+    }
+}

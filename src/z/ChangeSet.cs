@@ -1,0 +1,6 @@
+namespace z
+{
+    public class ChangeSet
+    {
+    }
+}
