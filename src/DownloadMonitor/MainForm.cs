@@ -54,7 +54,7 @@ namespace DownloadMonitor
         private c.ConnectionMonitor connectionMonitor;
         private DownloadStatsForm statusUpdater;
         private IContainer components;
-        private AT1QK4SUWdN6RxNr5IC.StatusStripHost trayHelper;
+        private App.Windowing.StatusStripHost trayHelper;
         private ToolStripStatusLabel leftStatusLabel;
         private ToolStripStatusLabel detailStatusLabel;
         private visCBhS7HOWSG6O38Jq.MenuBarStrip themeManager;
@@ -74,7 +74,7 @@ namespace DownloadMonitor
         private NotifyIcon trayIcon;
         private ToolStrip toolStrip;
         private SplitContainer mainSplitter;
-        private niKPTERAyLyapN2lwjt.ObjectDataSourceBinder layoutPanel;
+        private ObjectDataSourceBinder layoutPanel;
         private v82uOPbswmqeNLMJuVU.ListColumn headerPanel;
         private v82uOPbswmqeNLMJuVU.ListColumn clientChart;
         private v82uOPbswmqeNLMJuVU.ListColumn serverChart;

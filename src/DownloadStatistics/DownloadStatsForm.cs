@@ -13,7 +13,7 @@ public class DownloadStatsForm : System.Windows.Forms.Form {
     private Label label1;
     private ComboBox cbTime;
     private Label label2;
-    private QsgPY5bwwOotyN8Noai.ListViewControl objectListView1;
+    private ListViewControls.ListViewControl objectListView1;
     private Button cmdClose;
     private v82uOPbswmqeNLMJuVU.ListColumn colDate;
     private v82uOPbswmqeNLMJuVU.ListColumn colVolume;
@@ -49,7 +49,7 @@ public class DownloadStatsForm : System.Windows.Forms.Form {
         this.pictureBox1 = new System.Windows.Forms.PictureBox();
         this.cmdRefresh = new System.Windows.Forms.Button();
         this.cmdClear = new System.Windows.Forms.Button();
-        this.objectListView1 = new QsgPY5bwwOotyN8Noai.ListViewControl();
+        this.objectListView1 = new ListViewControls.ListViewControl();
         this.colDate = new v82uOPbswmqeNLMJuVU.ListColumn();
         this.colVolume = new v82uOPbswmqeNLMJuVU.ListColumn();
         ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
