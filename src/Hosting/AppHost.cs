@@ -1,0 +1,56 @@
+namespace Hosting
+{
+    using System;
+    using System.Threading;
+    using System.Windows.Forms;
+    using Xic6S5RokEjquUbCm5R;
+
+    /// <summary>
+    /// Named channels between processes of this user on this machine. Messages that arrive on the
+    /// channels this host added are raised by DataReceived on the thread of the window whose
+    /// handle was assigned.
+    /// </summary>
+    public class AppHost : NativeWindow
+    {
+        internal const string RegistryKey = @"Software\NorriNia\Accelerator";
+
+        private readonly ChannelList channels;
+        private readonly InstanceManager instances;
+        private SynchronizationContext windowThread;
+
+        public AppHost()
+        {
+            this.channels = new ChannelList(this);
+            this.instances = new InstanceManager(this.channels);
+        }
+
+        public event EventHandler<CopyDataReceivedEventArgs> DataReceived;
+
+        public ChannelList GetChannels()
+        {
+            return this.channels;
+        }
+
+        public InstanceManager GetInstanceManager()
+        {
+            return this.instances;
+        }
+
+        /// <summary>
+        /// AssignHandle runs on the window's thread: its context is kept to raise DataReceived on.
+        /// </summary>
+        protected override void OnHandleChange()
+        {
+            base.OnHandleChange();
+            this.windowThread = SynchronizationContext.Current;
+        }
+
+        /// <summary>
+        /// Called on a listener's thread; raises DataReceived on the window's thread.
+        /// </summary>
+        internal void Receive(string channelName, object data)
+        {
+            this.windowThread.Post(state => this.DataReceived?.Invoke(this, new CopyDataReceivedEventArgs(channelName, data)), null);
+        }
+    }
+}
