@@ -1,0 +1,9 @@
+namespace Services2
+{
+	internal static class ServiceHost
+	{
+		internal static void Initialize()
+		{
+		}
+	}
+}
