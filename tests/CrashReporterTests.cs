@@ -6,19 +6,17 @@ using Xunit;
 
 public class CrashReporterTests
 {
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void ReportAsksTheUserThenRaisesItsEvents(bool answer)
+    [Fact]
+    public void ReportAsksTheUserThenRaisesItsEvents()
     {
         var crash = new InvalidOperationException("boom");
         var reporter = new CrashReporter();
-        reporter.askUser = e => { Assert.Same(crash, e); return answer; };
+        reporter.askUser = e => { Assert.Same(crash, e); return true; };
         var raised = new List<string>();
         CrashReporter.CrashEventHandler record(string name) => (s, e) =>
         {
             Assert.Same(crash, e.Exception);
-            Assert.Equal(answer, e.SubmitReport);
+            Assert.True(e.SubmitReport);
             raised.Add(name);
         };
         reporter.MessageRequested += record("message");

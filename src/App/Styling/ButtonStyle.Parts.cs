@@ -4,7 +4,7 @@ namespace App.Styling
 
     public partial class ButtonStyle
     {
-        private ChartPen activeState = new ChartPen();
+        private ChartPen activeState;
         private Color gradientStartColor;
         private Color gradientEndColor;
 

@@ -45,6 +45,7 @@ namespace App.Styling
             focusedState = new ChartPen();
             selectedState = new ChartPen();
             checkedState = new ChartPen();
+            activeState = new ChartPen();
         }
 
         public bool Visible
