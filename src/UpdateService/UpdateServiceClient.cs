@@ -18,6 +18,17 @@ namespace UpdateService {
 
         private bool useDefaultCredentialsSetExplicitly;
 
+        public UpdateServiceClient() {
+            this.Url = global::NorriNia.Accelerator.Properties.Settings.Default.DalbeVia_com_norrinia_update_Service;
+            if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
+                this.UseDefaultCredentials = true;
+                this.useDefaultCredentialsSetExplicitly = false;
+            }
+            else {
+                this.useDefaultCredentialsSetExplicitly = true;
+            }
+        }
+
         public string GetUrl() {
            return this.Url;
         }
