@@ -12,19 +12,12 @@ using Xunit;
 
 /// <summary>
 /// A newsreader's sessions through the proxy to the stand-in news server
-/// (stubs/newsserver/start.sh must have started it). The proxy listens on 127.0.0.1:119 once for
-/// the whole run, as the program's one proxy does.
+/// (stubs/newsserver/start.sh must have started it), through the proxy the program's main window
+/// started.
 /// </summary>
 public class ProxyServerTests : IDisposable
 {
-    static readonly Lazy<ProxyServer> shared = new Lazy<ProxyServer>(() =>
-    {
-        ProxyServer server = new ProxyServer();
-        server.StartListening(0, "eu");
-        return server;
-    });
-
-    readonly ProxyServer proxy = shared.Value;
+    readonly ProxyServer proxy = TestProgram.Proxy;
     readonly string primaryHost;
 
     public ProxyServerTests()
@@ -41,7 +34,7 @@ public class ProxyServerTests : IDisposable
         proxy.PrimaryHost = primaryHost;
     }
 
-    class Newsreader : IDisposable
+    internal class Newsreader : IDisposable
     {
         readonly TcpClient client = new TcpClient("127.0.0.1", 119);
         readonly StreamReader reader;
@@ -162,7 +155,7 @@ public class ProxyServerTests : IDisposable
     /// <summary>
     /// Posts an article of about the given size through the proxy and returns its Message-ID.
     /// </summary>
-    static string PostArticle(Newsreader reader, int size)
+    internal static string PostArticle(Newsreader reader, int size)
     {
         string id = "<" + Guid.NewGuid().ToString("N") + "@tests.invalid>";
         Assert.StartsWith("340", reader.Send("POST"));
@@ -222,7 +215,7 @@ public class ProxyServerTests : IDisposable
     public void RegionPutsItsServerFirstAndAPortInUseStopsTheStart()
     {
         ProxyServer second = new ProxyServer();
-        // This run's proxy already holds the news port, so the start stops after the hosts.
+        // The program's proxy already holds the news port, so the start stops after the hosts.
         SocketException error = Assert.Throws<SocketException>(() => second.StartListening(0, " US "));
         Assert.Equal(10048, error.ErrorCode);
         Assert.Matches("^[a-z2-9]{6,8}\\.us\\.nntp\\.norrinia\\.example$", second.PrimaryHost);

@@ -22,6 +22,15 @@ namespace AboutDialogs
         
         private global::System.Windows.Forms.Panel contentPanel;
         
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public AboutDialog()
+        {
+            this.InitializeComponent();
+            this.labelProductName.Text = this.GetAssemblyProduct();
+            this.labelVersion.Text = string.Format("Version {0}", this.GetVersion());
+            this.labelCopyright.Text = this.GetAssemblyCopyright();
+        }
+        
         /// <summary>
         /// Releases the designer container only on an explicit dispose, not from the finalizer
         /// path. Base disposal runs last so child controls are torn down after the container.

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Acceleration.Core;
 using AccelerationProxy;
+using b82YeT71NYBb7HtPDBH;
 using NorriNia.Accelerator;
 using NorriNia.Accelerator.Scheduler;
 
@@ -37,7 +38,7 @@ namespace DownloadMonitor
             if (rate == -3)
             {
                 string speed;
-                var limit = O1EwipclJe.GetBandwidthLimit();
+                var limit = proxyServer.GetBandwidthLimit();
                 if (limit == -2)
                     speed = "Auto";
                 else if (limit == -1)
@@ -52,24 +53,24 @@ namespace DownloadMonitor
                 return;
             }
 
-            if (O1EwipclJe.GetBandwidthLimit() == -2)
+            if (proxyServer.GetBandwidthLimit() == -2)
             {
                 speedButton.Text = string.Format("Speed Limit: {0}", "Auto");
                 speedButton.ForeColor = Color.FromArgb(237, 32, 36);
             }
-            else if (O1EwipclJe.GetBandwidthLimit() == -1)
+            else if (proxyServer.GetBandwidthLimit() == -1)
             {
                 speedButton.Text = string.Format("Speed Limit: {0}", "Pause");
                 speedButton.ForeColor = Color.FromArgb(237, 32, 36);
             }
-            else if (O1EwipclJe.GetBandwidthLimit() <= 0)
+            else if (proxyServer.GetBandwidthLimit() <= 0)
             {
                 speedButton.Text = string.Format("Speed Limit: {0}", "Unlimited");
                 speedButton.ForeColor = Color.White;
             }
             else
             {
-                speedButton.Text = string.Format("Speed Limit: {0}", SpeedFormatting.Format(O1EwipclJe.GetBandwidthLimit(), DisplayUnit));
+                speedButton.Text = string.Format("Speed Limit: {0}", SpeedFormatting.Format(proxyServer.GetBandwidthLimit(), DisplayUnit));
                 speedButton.ForeColor = Color.FromArgb(237, 32, 36);
             }
         }
@@ -80,13 +81,14 @@ namespace DownloadMonitor
             {
                 // The proxy must exist before the session list, options, hook and speed event are
                 // wired to it.
-                O1EwipclJe = new ProxyServer();
+                proxyServer = new ProxyServer();
 
-                layoutPanel.SetObjects(O1EwipclJe.GetSessions());
-                O1EwipclJe.SetUseCompression(AppSettings.UseCompression);
-                O1EwipclJe.SetReuseConnections(AppSettings.UseEncryption);
-                O1EwipclJe.AttachHook(HandleStatusUpdate);
-                O1EwipclJe.SpeedUpdated += new ProxyServer.SpeedUpdateHandler(UpdateSpeedStatistics);
+                layoutPanel.SetObjects(proxyServer.GetSessions());
+                proxyServer.SetUseCompression(AppSettings.UseCompression);
+                proxyServer.SetReuseConnections(AppSettings.UseEncryption);
+                proxyServer.AttachHook(HandleStatusUpdate);
+                proxyServer.SpeedUpdated += new ProxyServer.SpeedUpdateHandler(UpdateSpeedStatistics);
+                proxyServer.SpeedUpdated += new ProxyServer.SpeedUpdateHandler(RecordDownloadedBytes);
 
                 double value = 0;
                 double.TryParse(AppSettings.SpeedLimit, out value);
@@ -106,13 +108,13 @@ namespace DownloadMonitor
                 {
                     StartSpeedTimer();
                     configurationReady.WaitOne(1000, false);
-                    O1EwipclJe.StartListening(O1EwipclJe.GetBandwidthLimit(), serverHost);
+                    proxyServer.StartListening(proxyServer.GetBandwidthLimit(), serverHost);
                 }
                 else
                 {
                     // ParseSpeedToBytes matches on text, so a setting such as 2 becomes "2" and
                     // maps to 262144 bytes.
-                    O1EwipclJe.StartListening(ParseSpeedToBytes(value.ToString()), serverHost);
+                    proxyServer.StartListening(ParseSpeedToBytes(value.ToString()), serverHost);
                     UpdateSpeedLabel(value);
                 }
 
@@ -149,7 +151,7 @@ namespace DownloadMonitor
             {
                 if (session == null)
                 {
-                    layoutPanel.SetObjects(O1EwipclJe.GetSessions());
+                    layoutPanel.SetObjects(proxyServer.GetSessions());
                 }
                 else
                 {
@@ -342,7 +344,7 @@ namespace DownloadMonitor
         {
             try
             {
-                AppInfo.AcceleratorConfig.Store.Save();
+                AcceleratorConfig.Store.Save();
             }
             catch
             {
@@ -362,7 +364,7 @@ namespace DownloadMonitor
                 modeToggles.SetPaused(value == -1);
                 // Positive schedule values are scaled to bytes, for example 3 gives 393216. The
                 // sentinels -2 and -1 are passed through unchanged.
-                O1EwipclJe.SetBandwidthLimit(value > 0 ? (long) (value*131072) : (long) value);
+                proxyServer.SetBandwidthLimit(value > 0 ? (long) (value*131072) : (long) value);
                 // This releases StartProxy, which waits on configurationReady before it starts
                 // listening.
                 configurationReady.Set();
@@ -380,8 +382,8 @@ namespace DownloadMonitor
             }
             else
             {
-                modeToggles.SetAutomatic(O1EwipclJe.GetBandwidthLimit() == 0);
-                modeToggles.SetPaused(O1EwipclJe.GetBandwidthLimit() == -1);
+                modeToggles.SetAutomatic(proxyServer.GetBandwidthLimit() == 0);
+                modeToggles.SetPaused(proxyServer.GetBandwidthLimit() == -1);
             }
 
             Invoke(new MethodInvoker(RefreshSpeedDisplay));

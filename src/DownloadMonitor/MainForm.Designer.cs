@@ -1,4 +1,9 @@
 using System;
+using App.Windowing;
+using b82YeT71NYBb7HtPDBH;
+using Hr35m5uVyLxhWvLkG6D;
+using v82uOPbswmqeNLMJuVU;
+using visCBhS7HOWSG6O38Jq;
 
 namespace DownloadMonitor
 {

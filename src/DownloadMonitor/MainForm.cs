@@ -32,7 +32,7 @@ namespace DownloadMonitor
         private dPvPVR7AIg1iQ6faUDS.SpeedMeter ClientSpeedHistory;
         private dPvPVR7AIg1iQ6faUDS.SpeedMeter NetworkSpeedHistory;
         private ProxyServer proxyServer;
-        private NorriNia.Accelerator.Settings AppSettings;
+        private NorriNia.Accelerator.Properties.Settings AppSettings;
         private ToolStripItem[] ToolStripItems;
         private ToolStripMenuItem optionsMenuItem;
         private bool wasMinimized;
@@ -97,7 +97,7 @@ namespace DownloadMonitor
         private ToolStripMenuItem unitBytesItem;
         private ToolStripMenuItem unitKilobytesItem;
         private ToolStripMenuItem unitMegabytesItem;
-        private ToolStripMenuItem unitGigabytesItem;
+        private ToolStripMenuItem unitMegabitsItem;
         private ToolStripMenuItem unitAutoItem;
 
         #region API
@@ -119,14 +119,14 @@ namespace DownloadMonitor
         #endregion
         #region Constructor 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MainForm()
+        public MainForm(string[] args)
         {
             // All three meters are built with the same argument, so the three averages are
             // computed alike.
             ServerSpeedHistory = new dPvPVR7AIg1iQ6faUDS.SpeedMeter(10);
             ClientSpeedHistory = new dPvPVR7AIg1iQ6faUDS.SpeedMeter(10);
             NetworkSpeedHistory = new dPvPVR7AIg1iQ6faUDS.SpeedMeter(10);
-            AppSettings = new NorriNia.Accelerator.Settings();
+            AppSettings = new NorriNia.Accelerator.Properties.Settings();
             wasMinimized = false;
             currentSpeedLimit = 0d;
             serverHost = null;
@@ -147,6 +147,7 @@ namespace DownloadMonitor
             AcceleratorConfig.Cache = this;
             Initialize();
             RestoreWindowLayout();
+            HandleCommandLine(args, true);
             CompleteStartup();
         }
         #endregion
@@ -222,7 +223,7 @@ namespace DownloadMonitor
         private void RestoreWindowLayout()
         {
             // Segoe UI is applied only on Vista or later. Older systems keep the designer font.
-            if (ListViewControls.ListViewControl.IsVistaOrLater())
+            if (ControlInterop.ControlHelper.IsVistaOrLater())
             {
                 this.Font = new Font("Segoe UI", 9f);
             }

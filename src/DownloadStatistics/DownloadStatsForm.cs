@@ -26,6 +26,23 @@ public class DownloadStatsForm : System.Windows.Forms.Form {
 
      // instance methods
 
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public DownloadStatsForm() {
+        InitializeComponent();
+        periodOptions = new Logging.ValidationError[] {
+            new Logging.ValidationError(QIHNv27u1faO54AePaC.OwnerContext.Today, "Today"),
+            new Logging.ValidationError(QIHNv27u1faO54AePaC.OwnerContext.Yesterday, "Yesterday"),
+            new Logging.ValidationError(QIHNv27u1faO54AePaC.OwnerContext.ThisMonth, "This Month"),
+            new Logging.ValidationError(QIHNv27u1faO54AePaC.OwnerContext.LastMonth, "Last Month"),
+            new Logging.ValidationError(QIHNv27u1faO54AePaC.OwnerContext.ThisYear, "This Year"),
+            new Logging.ValidationError(QIHNv27u1faO54AePaC.OwnerContext.LastYear, "Last Year")
+        };
+        components = new System.ComponentModel.Container();
+        refreshTimer = new Timer(components);
+        refreshTimer.Interval = 1000;
+        refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
+    }
+
     // Clean up any resources being used.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected override void Dispose(bool disposing) {

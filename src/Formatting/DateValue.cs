@@ -26,17 +26,17 @@ namespace Formatting {
                     return null;
                 }
                 switch (this.Kind) {
-                    // Only Day is compared with today's date, so the same day number in another
-                    // month or year still reads "Today". A Day of 0 yields an empty label.
+                    // The whole date is compared with today's, so only today reads "Today" and
+                    // only the day before reads "Yesterday". A Day of 0 yields an empty label.
                     case DateKind.Day:
                         if (this.Day > 0) {
-                            DateTime curDate = DateTime.Now;
-                            if (this.Day == curDate.Day) {
+                            DateTime curDate = DateTime.Now.Date;
+                            DateTime date1 = new DateTime(this.Year, this.Month, this.Day);
+                            if (date1 == curDate) {
                                 objectName = "Today";
-                            } else if ((this.Day + 1) == DateTime.Now.Day) {
+                            } else if (date1.AddDays(1) == curDate) {
                                 objectName = "Yesterday";
                             } else {
-                                DateTime date1 = new DateTime(this.Year, this.Month, this.Day);
                                 objectName = date1.ToString("MMM dd     dddd");
                             }
                         }

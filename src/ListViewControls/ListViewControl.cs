@@ -29,7 +29,15 @@ namespace ListViewControls
 
         public bool ShowSortIndicators { get; set; }
 
-        public bool ShowImagesOnSubItems { get; set; }
+        /// <summary>
+        /// Cells show what their column's DrawHandler draws, such as an image: the list is then
+        /// owner drawn.
+        /// </summary>
+        public bool ShowImagesOnSubItems
+        {
+            get { return this.OwnerDraw; }
+            set { this.OwnerDraw = value; }
+        }
 
         /// <summary>
         /// Shows these objects, one row each. The objects are copied on the calling thread; from

@@ -89,6 +89,10 @@ namespace WindowControl
 			public int Timeout;
 		}
 		private IntPtr handle;
+		public WindowWrapper(IntPtr handle)
+		{
+			this.handle = handle;
+		}
 		public override int GetHashCode()
 		{
 			int result = handle.ToInt32();

@@ -256,7 +256,8 @@ internal partial class Updater
             }
         }
         var text = Path.Combine(Path.GetTempPath(), url.Substring(url.LastIndexOf('/') + 1));
-        network.DownloadFile(url, text, "", "", true, 100, true);
+        // Without the progress window, which Mono cannot build.
+        network.DownloadFile(url, text, "", "", false, 100, true);
         return text;
     }
 

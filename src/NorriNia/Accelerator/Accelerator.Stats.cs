@@ -89,7 +89,7 @@ namespace NorriNia.Accelerator
                 {
                     string fName = System.IO.Path.Combine(AcceleratorConfig.DataFolder, AcceleratorConfig.ServiceKey);
 
-                    KkJYx8h6lRiIugRSEx.DirectoryEnsurer.EnsureDirectory(fName);
+                    DirectoryEnsurer.EnsureDirectory(fName);
 
                     // FileMode.Create truncates an existing file, so a failure during Serialize
                     // can leave a partial file that the next load rejects and replaces with an

@@ -1,0 +1,51 @@
+using System;
+using NorriNia.Accelerator;
+
+namespace Acceleration.Core
+{
+    /// <summary>
+    /// The download statistics: the bytes downloaded on each day, newest day first.
+    /// </summary>
+    internal sealed class ConfigurationStore
+    {
+        public Stats Days;
+
+        public ConfigurationStore()
+        {
+            Days = Stats.LoadFromFile();
+        }
+
+        /// <summary>
+        /// Adds the bytes to today's total; the first bytes of a day start its bucket.
+        /// </summary>
+        public void AddBytes(long bytes)
+        {
+            lock (Days)
+            {
+                DateTime today = DateTime.Now;
+                if (Days.Count == 0 || Days[0].Year != today.Year || Days[0].Month != today.Month || Days[0].Day != today.Day)
+                {
+                    Days.RecordDay(new DayTotals { Year = today.Year, Month = (byte)today.Month, Day = (byte)today.Day });
+                }
+                Days[0].Bytes += bytes;
+            }
+        }
+
+        public void Save()
+        {
+            lock (Days)
+            {
+                Days.SaveToFile();
+            }
+        }
+
+        public void Reset()
+        {
+            lock (Days)
+            {
+                Days.Clear();
+            }
+            Save();
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Logging {
+    internal partial class ValidationError {
+        internal static void Register(ValidationError a) {
+        }
+    }
+}

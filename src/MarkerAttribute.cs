@@ -1,0 +1,6 @@
+using System;
+
+[AttributeUsage(AttributeTargets.Class | AttributeTargets.Method)]
+public sealed class MarkerAttribute : Attribute
+{
+}
