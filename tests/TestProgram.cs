@@ -49,6 +49,10 @@ static class TestProgram
         Acceleration.Core.AcceleratorConfig.Store.Reset();
         Acceleration.Core.AcceleratorConfig.Tracker.Schedule.Clear();
 
+        // A window manager, as on a desktop: without one, X has no minimized windows.
+        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openbox") { UseShellExecute = false });
+        Thread.Sleep(1000);
+
         MainForm started = null;
         var shown = new ManualResetEvent(false);
         var thread = new Thread(() =>
@@ -78,8 +82,8 @@ static class TestProgram
     }
 
     /// <summary>
-    /// Starts opener on the window's thread and hands each modal window it opens, on that thread,
-    /// to the next answer, which closes it; returns once opener has returned.
+    /// Starts opener on the window's thread and hands each modal window it opens to the next
+    /// answer, which closes it; returns once opener has returned. Answers run on the test's thread.
     /// </summary>
     public static void Modal(Action opener, params Action<Form>[] answers)
     {
@@ -90,7 +94,7 @@ static class TestProgram
             Form dialog = null;
             Assert.True(SpinWait.SpinUntil(() => (dialog = Ui(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !known.Contains(f)))) != null, 10000), "no window opened");
             known.Add(dialog);
-            Ui(() => answer(dialog));
+            answer(dialog);
         }
         Form.EndInvoke(run);
     }
@@ -101,25 +105,32 @@ static class TestProgram
     /// </summary>
     public static Action<Form> Answer(DialogResult result, string text = null)
     {
-        return dialog =>
+        return dialog => dialog.Invoke(new Action(() =>
         {
             if (text != null)
             {
                 dialog.Controls.OfType<TextBox>().First().Text = text;
             }
             dialog.DialogResult = result;
-        };
+        }));
     }
 
     /// <summary>
-    /// An answer that reads the window's text before closing it.
+    /// An answer that keeps all the window's text (its title, its controls' and a message box's
+    /// message) before closing it with the result.
     /// </summary>
     public static Action<Form> Read(List<string> texts, DialogResult result = DialogResult.OK)
     {
-        return dialog =>
+        return dialog => dialog.Invoke(new Action(() =>
         {
-            texts.Add(string.Join("|", new[] { dialog.Text }.Concat(dialog.Controls.Cast<Control>().Select(c => c.Text))));
+            FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            texts.Add(dialog.Text + "|" + (message == null ? "" : message.GetValue(dialog)) + "|" + Texts(dialog));
             dialog.DialogResult = result;
-        };
+        }));
+    }
+
+    static string Texts(Control control)
+    {
+        return string.Join("|", control.Controls.Cast<Control>().Select(c => c.Text + "|" + Texts(c)));
     }
 }

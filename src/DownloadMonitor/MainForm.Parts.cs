@@ -456,19 +456,21 @@ namespace DownloadMonitor
         }
 
         /// <summary>
-        /// Minimizing hides the window; the tray icon brings it back.
+        /// Minimizing hides the window; the tray icon brings it back. Only the change to minimized
+        /// hides it, so that showing it again while it is still minimized does not.
         /// </summary>
         private void MainForm_Resize(object sender, EventArgs e)
         {
-            wasMinimized = WindowState == FormWindowState.Minimized;
-            if (wasMinimized)
+            bool minimized = WindowState == FormWindowState.Minimized;
+            if (minimized && !wasMinimized)
             {
                 Hide();
             }
-            else
+            else if (!minimized)
             {
                 lastWindowState = WindowState;
             }
+            wasMinimized = minimized;
         }
 
         private void MainForm_Shown(object sender, EventArgs e)

@@ -1,7 +1,6 @@
 namespace Hosting
 {
     using System;
-    using System.Threading;
     using System.Windows.Forms;
     using Xic6S5RokEjquUbCm5R;
 
@@ -16,7 +15,6 @@ namespace Hosting
 
         private readonly ChannelList channels;
         private readonly InstanceManager instances;
-        private SynchronizationContext windowThread;
 
         public AppHost()
         {
@@ -37,20 +35,11 @@ namespace Hosting
         }
 
         /// <summary>
-        /// AssignHandle runs on the window's thread: its context is kept to raise DataReceived on.
-        /// </summary>
-        protected override void OnHandleChange()
-        {
-            base.OnHandleChange();
-            this.windowThread = SynchronizationContext.Current;
-        }
-
-        /// <summary>
         /// Called on a listener's thread; raises DataReceived on the window's thread.
         /// </summary>
         internal void Receive(string channelName, object data)
         {
-            this.windowThread.Post(state => this.DataReceived?.Invoke(this, new CopyDataReceivedEventArgs(channelName, data)), null);
+            Control.FromHandle(this.Handle).BeginInvoke(new MethodInvoker(() => this.DataReceived?.Invoke(this, new CopyDataReceivedEventArgs(channelName, data))));
         }
     }
 }
