@@ -177,6 +177,19 @@ public class MainFormTests
         }
     }
 
+    // Menu values are units of 131072 bytes a second; the markers -2, -1 and 0 stay as they are.
+    [Theory]
+    [InlineData("-2", -2)]
+    [InlineData("0.25", 32768)]
+    [InlineData("2.5", 327680)]
+    [InlineData("20000", 1310720000)]
+    [InlineData("-5", 0)]
+    [InlineData("fast", 0)]
+    public void RatesBecomeBytesASecond(string rate, long bytes)
+    {
+        Assert.Equal(bytes, (long)typeof(DownloadMonitor.MainForm).GetMethod("ParseSpeedToBytes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TestProgram.Form, new object[] { rate }));
+    }
+
     [Fact]
     public void ChartTogglesTurnAutomaticAndPauseOnAndOff()
     {

@@ -1,0 +1,67 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Acceleration.Core;
+using DownloadStatistics;
+using Formatting;
+using NorriNia.Accelerator;
+using Xunit;
+
+/// <summary>
+/// What each period of the Download Statistics window adds up from the stored days.
+/// </summary>
+public class DownloadStatisticsTests
+{
+    static readonly DateTime today = DateTime.Now.Date;
+
+    // Stored newest first, as the store keeps them.
+    static readonly int[] daysAgo = { 0, 1, 3, 40, 400 };
+
+    static long Stored(Func<DateTime, bool> period)
+    {
+        return daysAgo.Select(ago => today.AddDays(-ago)).Where(period).Sum(day => 1L << (int)(today - day).TotalDays % 30);
+    }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    [InlineData(4)]
+    [InlineData(5)]
+    public void EachPeriodShowsItsRowsAndTotals(int period)
+    {
+        Stats days = AcceleratorConfig.Store.Days;
+        days.Clear();
+        foreach (int ago in Enumerable.Reverse(daysAgo))
+        {
+            DateTime day = today.AddDays(-ago);
+            days.RecordDay(new DayTotals { Year = day.Year, Month = (byte)day.Month, Day = (byte)day.Day, Bytes = 1L << ago % 30 });
+        }
+        DateTime lastMonth = today.AddMonths(-1);
+        var expected = new[]
+        {
+            Tuple.Create(1, Stored(d => d == today)),
+            Tuple.Create(1, Stored(d => d == today.AddDays(-1))),
+            Tuple.Create(today.Day, Stored(d => d.Year == today.Year && d.Month == today.Month)),
+            Tuple.Create(DateTime.DaysInMonth(lastMonth.Year, lastMonth.Month), Stored(d => d.Year == lastMonth.Year && d.Month == lastMonth.Month)),
+            Tuple.Create(today.Month, Stored(d => d.Year == today.Year)),
+            Tuple.Create(12, Stored(d => d.Year == today.Year - 1))
+        }[period];
+        using (var dialog = new DownloadStatsForm())
+        {
+            dialog.Show();
+            ((ComboBox)dialog.GetType().GetField("cbTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).SelectedIndex = period;
+            var entries = (DateValue[])dialog.GetType().GetField("entries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            Assert.Equal(expected.Item1, entries.Length);
+            Assert.Equal(expected.Item2, entries.Sum(entry => entry.Ticks));
+            if (period == 2)
+            {
+                // A day of this month lists as Today, Yesterday or its date.
+                Assert.Equal("Today", entries[today.Day - 1].Name);
+                Assert.Equal(today.Day > 1 ? "Yesterday" : null, today.Day > 1 ? entries[today.Day - 2].Name : null);
+            }
+        }
+    }
+}
