@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using Events2;
 using Reporting;
 using Xunit;
@@ -11,7 +13,6 @@ public class CrashReporterTests
     {
         var crash = new InvalidOperationException("boom");
         var reporter = new CrashReporter();
-        reporter.askUser = e => { Assert.Same(crash, e); return true; };
         var raised = new List<string>();
         CrashReporter.CrashEventHandler record(string name) => (s, e) =>
         {
@@ -23,7 +24,22 @@ public class CrashReporterTests
         reporter.UploadRequested += record("upload");
         reporter.LogRequested += record("log");
 
-        reporter.Report(crash);
+        // The user answers Yes to the question.
+        using (var answer = new Timer { Interval = 100 })
+        {
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form question in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (question.GetType().Name == "MessageBoxForm")
+                    {
+                        question.DialogResult = DialogResult.Yes;
+                    }
+                }
+            };
+            answer.Start();
+            reporter.Report(crash);
+        }
         Assert.Equal(new[] { "message", "upload", "log" }, raised);
     }
 }

@@ -199,13 +199,15 @@ public class MainFormTests
             Point centre = ModeToggles.ToggleBounds(toggle).Location + new Size(10, 9);
             mouseClick.Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, centre.X, centre.Y, 0) });
         });
-        click(1);
-        Assert.Equal(-1, TestProgram.Proxy.GetBandwidthLimit());
         click(0);
         Assert.Equal(-2, TestProgram.Proxy.GetBandwidthLimit());
-        Assert.False(chart.GetPaused());
         Assert.Equal("-2", new Settings().SpeedLimit);
-        click(0);
+        // Within a second the proxy tunes the automatic limit; Pause still turns it into a pause.
+        Thread.Sleep(1100);
+        click(1);
+        Assert.Equal(-1, TestProgram.Proxy.GetBandwidthLimit());
+        Assert.False(chart.GetAutomatic());
+        click(1);
         Assert.Equal(0, TestProgram.Proxy.GetBandwidthLimit());
         Assert.Equal("Speed Limit: Unlimited", SpeedLabel());
     }

@@ -72,6 +72,5 @@ public class ModeTogglesTests
     {
         expected = expected.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
         Assert.Equal(expected, SpeedFormatting.FormatSpeed(524288, unit));
-        Assert.Equal(expected, SpeedFormatting.Format(524288, unit));
     }
 }

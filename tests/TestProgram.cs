@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AccelerationProxy;
 using DownloadMonitor;
+using Microsoft.Win32;
 using Xunit;
 
 /// <summary>
@@ -41,6 +43,13 @@ static class TestProgram
         // Under Mono, Settings.Default does not read the tests' config: point it at the stand-in.
         var service = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/NorriNia.Accelerator.Properties.Settings");
         NorriNia.Accelerator.Properties.Settings.Default["DalbeVia_com_norrinia_update_Service"] = service.Settings.Get("DalbeVia_com_norrinia_update_Service").Value.ValueXml.InnerText;
+        // The statistics and the schedule of this run live in a folder of its own, and the
+        // background update check has just run.
+        Acceleration.Core.AcceleratorConfig.DataFolder = Path.Combine(Path.GetTempPath(), "norrinia-tests-" + Guid.NewGuid().ToString("N"));
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Acceleration.Core.AcceleratorConfig.RegistryKeyPath))
+        {
+            key.SetValue("VersionCheck", DateTime.Now.Ticks.ToString());
+        }
         var settings = new NorriNia.Accelerator.Properties.Settings();
         settings.Reset();
         settings.Location = SavedLocation;

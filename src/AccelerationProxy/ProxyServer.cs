@@ -158,19 +158,19 @@ namespace AccelerationProxy
             // The region comparison ignores case and surrounding whitespace.
             if (!string.IsNullOrEmpty(region) && region.ToLower().Trim().Equals("eu"))
             {
-                PrimaryHost = NntpHostResolver.BuildNntpHost("eu.norrinia.example");
+                PrimaryHost = NntpHostResolver.BuildNntpHost("eu.newsfeed.example");
                 SecondaryHost = NntpHostResolver.BuildNntpHost("us.norrinia.example");
             }
             else if (!string.IsNullOrEmpty(region) && region.ToLower().Trim().Equals("us"))
             {
                 PrimaryHost = NntpHostResolver.BuildNntpHost("us.norrinia.example");
-                SecondaryHost = NntpHostResolver.BuildNntpHost("eu.norrinia.example");
+                SecondaryHost = NntpHostResolver.BuildNntpHost("eu.newsfeed.example");
             }
             else
             {
                 // With no region, or one that is not recognised, start from the eu/us order and
                 // let the ping decide.
-                PrimaryHost = NntpHostResolver.BuildNntpHost("eu.norrinia.example");
+                PrimaryHost = NntpHostResolver.BuildNntpHost("eu.newsfeed.example");
                 SecondaryHost = NntpHostResolver.BuildNntpHost("us.norrinia.example");
                 try
                 {

@@ -48,6 +48,12 @@ namespace Bootstrap
 			// this process exists.
 			int instanceCount=Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length;
 			instanceCount+=Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName+".vshost").Length;
+			// Under Mono other copies go by the runtime's name, not this program's: a running copy
+			// is also found by the channel it listens on.
+			if (new AppHost().GetInstanceManager().GetInstance("DalbeVia").IsListening())
+			{
+				instanceCount++;
+			}
 			if (instanceCount==1)
 			{
 				try

@@ -137,13 +137,14 @@ namespace DownloadMonitor
 
         /// <summary>
         /// A click on the chart flipped its Automatic or Pause toggle: a toggle turned on sets its
-        /// limit, one turned off lifts the limit.
+        /// limit, one turned off lifts the limit. Which one flipped is told by Pause, since the
+        /// proxy keeps a -1 limit while it tunes an automatic one.
         /// </summary>
         private void OnModeChanged(object sender, EventArgs e)
         {
-            bool automaticChanged = modeToggles.GetAutomatic() != (proxyServer.GetBandwidthLimit() == -2);
-            bool on = automaticChanged ? modeToggles.GetAutomatic() : modeToggles.GetPaused();
-            SetSpeedLimit(!on ? "0" : automaticChanged ? "-2" : "-1");
+            bool pauseChanged = modeToggles.GetPaused() != (proxyServer.GetBandwidthLimit() == -1);
+            bool on = pauseChanged ? modeToggles.GetPaused() : modeToggles.GetAutomatic();
+            SetSpeedLimit(!on ? "0" : pauseChanged ? "-1" : "-2");
         }
 
         /// <summary>
@@ -231,6 +232,10 @@ namespace DownloadMonitor
                     schedule = AcceleratorConfig.Tracker.Schedule = dialog.Schedule;
                     AcceleratorConfig.Tracker.Save();
                     // Under the scheduler's control the new schedule applies at once.
+                    if (isScheduled && scheduleTimer == null)
+                    {
+                        StartSpeedTimer();
+                    }
                     SchedulerEnabled = isScheduled;
                 }
             }

@@ -39,7 +39,14 @@ namespace Hosting
         /// </summary>
         internal void Receive(string channelName, object data)
         {
-            Control.FromHandle(this.Handle).BeginInvoke(new MethodInvoker(() => this.DataReceived?.Invoke(this, new CopyDataReceivedEventArgs(channelName, data))));
+            try
+            {
+                Control.FromHandle(this.Handle).BeginInvoke(new MethodInvoker(() => this.DataReceived?.Invoke(this, new CopyDataReceivedEventArgs(channelName, data))));
+            }
+            catch (Exception)
+            {
+                // The window has gone: the message is dropped.
+            }
         }
     }
 }

@@ -3,6 +3,7 @@ namespace Hosting
     using System;
     using System.Net;
     using System.Net.Sockets;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Threading;
     using Microsoft.Win32;
@@ -41,9 +42,10 @@ namespace Hosting
                 object data;
                 using (TcpClient client = this.listener.AcceptTcpClient())
                 {
+                    client.ReceiveTimeout = 5000;
                     try
                     {
-                        data = new BinaryFormatter().Deserialize(client.GetStream());
+                        data = new BinaryFormatter { Binder = new MessageBinder() }.Deserialize(client.GetStream());
                     }
                     catch (Exception)
                     {
@@ -56,14 +58,14 @@ namespace Hosting
         }
 
         /// <summary>
-        /// Sends to the process listening on this channel; nothing is sent when no other process
-        /// listens (a host does not send to its own listener).
+        /// Connects to the process listening on this channel; null when no other process listens
+        /// (a host does not send to its own listener).
         /// </summary>
-        public void Send(object data)
+        private TcpClient Connect()
         {
             if (this.listener != null)
             {
-                return;
+                return null;
             }
             object port;
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(AppHost.RegistryKey))
@@ -72,25 +74,63 @@ namespace Hosting
             }
             if (port == null)
             {
-                return;
+                return null;
             }
+            var client = new TcpClient();
             try
             {
-                using (var client = new TcpClient())
-                {
-                    client.Connect(IPAddress.Loopback, (int)port);
-                    new BinaryFormatter().Serialize(client.GetStream(), data);
-                }
+                client.Connect(IPAddress.Loopback, (int)port);
+                return client;
             }
             catch (SocketException)
             {
                 // The listening process has gone.
+                client.Close();
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Whether another process listens on this channel.
+        /// </summary>
+        public bool IsListening()
+        {
+            using (TcpClient client = this.Connect())
+            {
+                return client != null;
+            }
+        }
+
+        public void Send(object data)
+        {
+            using (TcpClient client = this.Connect())
+            {
+                if (client != null)
+                {
+                    new BinaryFormatter().Serialize(client.GetStream(), data);
+                }
             }
         }
 
         public void SendArguments(string[] args)
         {
             this.Send(args);
+        }
+
+        /// <summary>
+        /// Messages are command lines (string[], which the formatter reads without asking) and
+        /// numbers; no other type is read.
+        /// </summary>
+        private sealed class MessageBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(int).FullName)
+                {
+                    return typeof(int);
+                }
+                throw new SerializationException("Unexpected type in a channel message: " + typeName);
+            }
         }
     }
 }

@@ -12,13 +12,6 @@ namespace Reporting
 	{
 		public delegate void CrashEventHandler(object sender, ThreadExceptionArgs e);
 
-		/// <summary>
-		/// The question to the user; true sends the report.
-		/// </summary>
-		internal Func<Exception, bool> askUser = exception => MessageBox.Show(
-			"NorriNia Accelerator has run into a problem and must close. Do you want to send an error report?",
-			"NorriNia Accelerator", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes;
-
 		public event CrashEventHandler MessageRequested;
 
 		public event CrashEventHandler UploadRequested;
@@ -28,7 +21,9 @@ namespace Reporting
 		public void Report(Exception exception)
 		{
 			var args = new ThreadExceptionArgs(exception);
-			args.SubmitReport = this.askUser(exception);
+			args.SubmitReport = MessageBox.Show(
+				"NorriNia Accelerator has run into a problem and must close. Do you want to send an error report?",
+				"NorriNia Accelerator", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes;
 			this.MessageRequested?.Invoke(this, args);
 			this.UploadRequested?.Invoke(this, args);
 			this.LogRequested?.Invoke(this, args);

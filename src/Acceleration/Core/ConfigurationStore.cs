@@ -31,12 +31,18 @@ namespace Acceleration.Core
             }
         }
 
+        /// <summary>
+        /// Saves a copy, so that the proxy's counting does not wait for the file (or for the
+        /// message that it could not be saved).
+        /// </summary>
         public void Save()
         {
+            Stats copy = new Stats(Days.Count);
             lock (Days)
             {
-                Days.SaveToFile();
+                copy.AddRange(Days);
             }
+            copy.SaveToFile();
         }
 
         public void Reset()

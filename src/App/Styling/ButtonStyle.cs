@@ -45,7 +45,6 @@ namespace App.Styling
             focusedState = new ChartPen();
             selectedState = new ChartPen();
             checkedState = new ChartPen();
-            activeState = new ChartPen();
         }
 
         public bool Visible
