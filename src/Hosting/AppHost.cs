@@ -35,6 +35,19 @@ namespace Hosting
         }
 
         /// <summary>
+        /// The window's handle is let go when the window is destroyed, as Windows does for a
+        /// NativeWindow; Mono would otherwise keep this host in the window's place.
+        /// </summary>
+        protected override void OnHandleChange()
+        {
+            base.OnHandleChange();
+            if (this.Handle != IntPtr.Zero)
+            {
+                Control.FromHandle(this.Handle).HandleDestroyed += delegate { this.ReleaseHandle(); };
+            }
+        }
+
+        /// <summary>
         /// Called on a listener's thread; raises DataReceived on the window's thread.
         /// </summary>
         internal void Receive(string channelName, object data)
