@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -73,6 +75,15 @@ public class ProxyServerTests : IDisposable
         }
     }
 
+    /// <summary>
+    /// Logs in, as a newsreader does before it asks for anything; compression starts after it.
+    /// </summary>
+    internal static void LogIn(Newsreader reader)
+    {
+        Assert.StartsWith("381", reader.Send("AUTHINFO USER reader"));
+        Assert.StartsWith("281", reader.Send("AUTHINFO PASS secret"));
+    }
+
     [Theory]
     [InlineData(false, false)]
     [InlineData(true, false)]
@@ -85,7 +96,10 @@ public class ProxyServerTests : IDisposable
         {
             Assert.StartsWith("200", reader.ReadLine());
             ClientSession session = proxy.GetSessions()[0];
-            Assert.Equal(encryption, session.UseEncryption);
+            TcpClient upstream = (TcpClient)typeof(ClientSession).GetField("upstreamClient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(session);
+            Assert.Equal(encryption ? 563 : 119, ((IPEndPoint)upstream.Client.RemoteEndPoint).Port);
+            Assert.False(session.UseCompression);
+            LogIn(reader);
             Assert.Equal(compression, session.UseCompression);
             Assert.StartsWith("211 2 1 2 misc.test", reader.Send("GROUP misc.test"));
             Assert.StartsWith("220 1 <hello.1@stand-in.invalid>", reader.Send("ARTICLE 1"));
@@ -108,19 +122,18 @@ public class ProxyServerTests : IDisposable
             using (Newsreader reader = new Newsreader())
             {
                 reader.ReadLine();
-                reader.Send("AUTHINFO USER reader");
-                reader.Send("AUTHINFO PASS secret");
+                LogIn(reader);
                 ClientSession session = Assert.Single(proxy.GetSessions());
                 Assert.Equal("AUTHINFO PASS", session.Command);
                 Assert.True(session.ConnNumber > 0);
                 reader.Send("QUIT");
             }
-            Assert.True(SpinWait.SpinUntil(() => proxy.GetSessions().Count == 0, 5000));
+            // The last notice, null, follows the session's removal from the list.
+            Assert.True(SpinWait.SpinUntil(() => proxy.GetSessions().Count == 0 && notices[notices.Count - 1] == null, 5000));
             lock (notices)
             {
                 Assert.Null(notices[0]);
                 Assert.Contains(notices, n => n != null);
-                Assert.Null(notices[notices.Count - 1]);
             }
         }
         finally
@@ -170,18 +183,29 @@ public class ProxyServerTests : IDisposable
     }
 
     [Fact]
-    public void PositiveLimitSlowsADownloadToAboutThatRate()
+    public void PositiveLimitSlowsADownloadToAboutThatRateAndTheSessionShowsIt()
     {
+        List<long> speeds = new List<long>();
+        ProxyServer.ClientConnectedHandler handler = session => { if (session != null) speeds.Add(session.Speed); };
         using (Newsreader reader = new Newsreader())
         {
             reader.ReadLine();
             string id = PostArticle(reader, 400000);
             proxy.SetBandwidthLimit(100000);
+            proxy.ClientConnected += handler;
             Stopwatch watch = Stopwatch.StartNew();
             Assert.StartsWith("220", reader.Send("ARTICLE " + id));
             reader.ReadBlock();
             // 400 KB at 100 KB a second waits for three of the one-second windows to end.
             Assert.InRange(watch.Elapsed.TotalSeconds, 1.9, 5);
+            // The session's speed, in KB/s, is about the limit while it downloads, and 0 once idle.
+            Assert.True(SpinWait.SpinUntil(() => proxy.GetSessions()[0].Speed == 0, 3000));
+            proxy.ClientConnected -= handler;
+        }
+        lock (proxy.GetSessions())
+        {
+            Assert.Contains(speeds, speed => speed >= 80 && speed <= 110);
+            Assert.DoesNotContain(speeds, speed => speed > 110);
         }
     }
 
@@ -190,9 +214,12 @@ public class ProxyServerTests : IDisposable
     {
         List<long> received = new List<long>();
         ProxyServer.SpeedUpdateHandler handler = (requested, bytes, network) => { lock (received) received.Add(bytes); };
+        // Compressed, the proxy receives fewer bytes than it delivers: the report counts the latter.
+        proxy.SetUseCompression(true);
         using (Newsreader reader = new Newsreader())
         {
             reader.ReadLine();
+            LogIn(reader);
             string id = PostArticle(reader, 200000);
             Thread.Sleep(1100);
             proxy.SpeedUpdated += handler;

@@ -32,8 +32,8 @@ namespace AccelerationProxy
         private Stream upstream;
         private Stream upstreamWriter;
         private Inflater inflater;
+        private bool compressAfterLogin;
         private long speedBytes;
-        private DateTime speedStart;
         private int closed;
 
         public long ConnNumber { get; private set; }
@@ -47,7 +47,7 @@ namespace AccelerationProxy
             this.server = server;
             this.client = client;
             ConnNumber = number;
-            UseCompression = useCompression;
+            compressAfterLogin = useCompression;
             UseEncryption = useEncryption;
             Command = "Connecting";
             lock (server.GetSessions())
@@ -65,7 +65,6 @@ namespace AccelerationProxy
                 throw;
             }
             Command = "Connected";
-            speedStart = DateTime.Now;
             server.RaiseClientConnected(this);
             Thread relay = new Thread(RelayUpstream);
             relay.IsBackground = true;
@@ -74,9 +73,7 @@ namespace AccelerationProxy
 
         /// <summary>
         /// Connects to the primary host, or to the secondary one when the primary does not
-        /// answer; with encryption on, over SSL on the news SSL port. With compression on, the
-        /// server's greeting is read here, COMPRESS DEFLATE (RFC 8054) is asked for, and the
-        /// greeting is then handed to the newsreader.
+        /// answer; with encryption on, over SSL on the news SSL port.
         /// </summary>
         private void Connect()
         {
@@ -99,24 +96,26 @@ namespace AccelerationProxy
                 upstream = ssl;
             }
             upstreamWriter = upstream;
-            if (UseCompression)
+        }
+
+        /// <summary>
+        /// RFC 8054 allows no login once COMPRESS DEFLATE is on, so it is asked for when the
+        /// server has accepted the newsreader's login, before the newsreader hears of it. A
+        /// server that refuses compression (any reply but 206) keeps talking plain text.
+        /// </summary>
+        private void Compress()
+        {
+            compressAfterLogin = false;
+            byte[] command = Encoding.ASCII.GetBytes("COMPRESS DEFLATE\r\n");
+            upstream.Write(command, 0, command.Length);
+            if (Encoding.ASCII.GetString(ReadLine(upstream)).StartsWith("206"))
             {
-                byte[] greeting = ReadLine(upstream);
-                byte[] command = Encoding.ASCII.GetBytes("COMPRESS DEFLATE\r\n");
-                upstream.Write(command, 0, command.Length);
-                // A server that refuses compression (any reply but 206) keeps talking plain text.
-                if (Encoding.ASCII.GetString(ReadLine(upstream)).StartsWith("206"))
-                {
-                    inflater = new Inflater(true);
-                    DeflaterOutputStream deflater = new DeflaterOutputStream(upstream, new Deflater(Deflater.DEFAULT_COMPRESSION, true));
-                    deflater.IsStreamOwner = false;
-                    upstreamWriter = deflater;
-                }
-                else
-                {
-                    UseCompression = false;
-                }
-                client.GetStream().Write(greeting, 0, greeting.Length);
+                inflater = new Inflater(true);
+                DeflaterOutputStream deflater = new DeflaterOutputStream(upstream, new Deflater(Deflater.DEFAULT_COMPRESSION, true));
+                deflater.IsStreamOwner = false;
+                upstreamWriter = deflater;
+                UseCompression = true;
+                server.RaiseClientConnected(this);
             }
         }
 
@@ -151,6 +150,10 @@ namespace AccelerationProxy
                     server.ThrottleSession(this, count);
                     if (inflater == null)
                     {
+                        if (compressAfterLogin && Encoding.ASCII.GetString(buffer, 0, Math.Min(count, 3)) == "281")
+                        {
+                            Compress();
+                        }
                         Deliver(buffer, count);
                         continue;
                     }
@@ -172,13 +175,19 @@ namespace AccelerationProxy
         {
             client.GetStream().Write(data, 0, count);
             server.AddReceivedBytes(count);
-            speedBytes += count;
-            double seconds = DateTime.Now.Subtract(speedStart).TotalSeconds;
-            if (seconds >= 1d)
+            Interlocked.Add(ref speedBytes, count);
+        }
+
+        /// <summary>
+        /// Called by the proxy each second: Speed becomes what reached the newsreader in that
+        /// second, so an idle session shows 0.
+        /// </summary>
+        internal void UpdateSpeed()
+        {
+            long speed = Interlocked.Exchange(ref speedBytes, 0L) / 1024L;
+            if (speed != Speed)
             {
-                Speed = (long)(speedBytes / 1024d / seconds);
-                speedBytes = 0L;
-                speedStart = DateTime.Now;
+                Speed = speed;
                 server.RaiseClientConnected(this);
             }
         }

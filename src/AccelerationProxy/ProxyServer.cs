@@ -275,15 +275,19 @@ namespace AccelerationProxy
         }
 
         /// <summary>
-        /// Runs once per second on a background thread. It samples interface traffic, tunes
-        /// bandwidthLimit when auto mode is on, reports figures to subscribers, then resets the
-        /// window counters and releases throttled sessions.
+        /// Runs once per second on a background thread. It updates each session's speed, samples
+        /// interface traffic, tunes bandwidthLimit when auto mode is on, reports figures to
+        /// subscribers, then resets the window counters and releases throttled sessions.
         /// </summary>
         private void MonitorLoop(object state)
         {
             while (true)
             {
                 Thread.Sleep(1000);
+                lock (sessions)
+                {
+                    sessions.ForEach(session => session.UpdateSpeed());
+                }
                 long totalBytes = GetTotalBytesReceived();
                 long interfaceDelta = totalBytes - lastInterfaceBytes;
                 float usage = 0f;

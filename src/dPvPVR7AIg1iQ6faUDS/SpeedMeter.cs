@@ -19,14 +19,11 @@ namespace dPvPVR7AIg1iQ6faUDS
 
         public void AddSample(double value)
         {
-            lock (samples)
+            samples.Enqueue(value);
+            total += value;
+            if (samples.Count > count)
             {
-                samples.Enqueue(value);
-                total += value;
-                if (samples.Count > count)
-                {
-                    total -= samples.Dequeue();
-                }
+                total -= samples.Dequeue();
             }
         }
 
@@ -34,10 +31,7 @@ namespace dPvPVR7AIg1iQ6faUDS
         {
             get
             {
-                lock (samples)
-                {
-                    return samples.Count == 0 ? 0d : total / samples.Count;
-                }
+                return samples.Count == 0 ? 0d : total / samples.Count;
             }
         }
     }

@@ -4,9 +4,10 @@
 A small NNTP server (RFC 3977) that serves the articles it keeps in a spool folder, one folder
 per group and one file per article number, and stores what is posted there. It answers the
 commands a newsreader sends: CAPABILITIES, MODE READER, AUTHINFO USER/PASS (any name and
-password), GROUP, LIST [ACTIVE], ARTICLE, HEAD, BODY, STAT, OVER/XOVER, POST, QUIT, and
-COMPRESS DEFLATE (RFC 8054). It listens on plain NNTP and, with a certificate, on NNTP over TLS.
-stubs/newsserver/start.sh starts it the way the program expects to find it.
+password; refused once compression is on, as RFC 8054 says), GROUP, LIST [ACTIVE], ARTICLE,
+HEAD, BODY, STAT, OVER/XOVER, POST, QUIT, and COMPRESS DEFLATE. It listens on plain NNTP and,
+with a certificate, on NNTP over TLS. stubs/newsserver/start.sh starts it the way the program
+expects to find it.
 """
 import argparse
 import os
@@ -114,6 +115,9 @@ class Session(socketserver.BaseRequestHandler):
         self.reply("200 Posting allowed")
 
     def do_AUTHINFO(self, args):
+        if self.deflater:
+            self.reply("502 No login once compression is active")
+            return
         kind = args[0].upper() if args else ""
         self.reply({"USER": "381 Password required", "PASS": "281 Authentication accepted"}.get(kind, "501 Syntax error"))
 
