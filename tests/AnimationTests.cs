@@ -60,7 +60,9 @@ public class AnimationTests
     [InlineData("points", 250, "{X=25,Y=50}")]
     [InlineData("locators", 500, "{X=120,Y=10}")]
     [InlineData("segment", 100, "{X=40,Y=30}")]
-    [InlineData("curve", 500, "{X=75,Y=25}")]
+    [InlineData("floats", 1000, "{X=200,Y=50}")]
+    [InlineData("chain", 500, "{X=48,Y=62}")]
+    [InlineData("curve", 500, "{X=28,Y=28}")]
     [InlineData("path", 750, "{X=100,Y=50}")]
     [InlineData("path", 1000, "{X=100,Y=100}")]
     [InlineData("text", 500, "bbbb")]
@@ -82,6 +84,8 @@ public class AnimationTests
             case "points": tween = Factory.FromPoints(new Point(0, 0), new Point(100, 200)); break;
             case "locators": tween = Factory.FromSourcePointPairs(AssetKind.Default, Point.Empty, AssetKind.Default, new Point(40, 20)); break;
             case "segment": tween = Factory.CreateSegment(40, 30); break;
+            case "floats": tween = Factory.FromFloats(0f, 0f, .5f, .5f); break;
+            case "chain": tween = Factory.CreateChain(Places.RegionFromBounds(60, 80, 1, 1)); break;
             case "curve": tween = new PathTweens.PathTween(Places.RegionFromBounds(0, 0, 1, 1), Places.FromCoordinates(100, 100), Trajectory.Centripetal, null); break;
             case "path": tween = new SpriteTweens.PathTween(new[] { new Point(0, 0), new Point(100, 0), new Point(100, 100) }); break;
             case "text": tween = Factory.CreateLabel("cccc"); read = text.ooNtfjQ0o; break;
@@ -114,6 +118,9 @@ public class AnimationTests
         {
             Assert.Equal(new object[] { completed, restarted, stopped, clockRuns, spin },
                 new object[] { wasCompleted, wasRestarted, controller.IsStopped, ((Stopwatch)Field(controller, "stopwatch")).IsRunning, sprite.Spin });
+            // A loop plays its entries again.
+            At(controller, 50);
+            Assert.Equal(state == PlaybackState.Loop ? 45f : 90f, sprite.Spin);
         }
         finally
         {

@@ -50,8 +50,10 @@ static class Program
         Add(marker, Factory.FromPoints(new Point(20, 20), new Point(400, 120)), Factory.CreateDefaultCell(3));
         Add(slanted, Factory.FromSourcePointPairs(AssetKind.Default, new Point(20, 240), AssetKind.Default, new Point(300, 200)),
             new GenericTweens.ValueTween<Size>("Size", new Size(80, 30), new Size(160, 60)), Factory.CreateVector(0f, 360f));
-        Add(image, new SpriteTweens.PathTween(new[] { new Point(380, 40), new Point(380, 220), new Point(200, 220), new Point(380, 40) }),
-            Factory.CreateOffset(1f, 2f), Factory.CreateVector(0f, -360f));
+        Add(image, Factory.CreateOffset(1f, 2f), Factory.CreateVector(0f, -360f));
+        // Along three points for two seconds, then back to its start on the factory's path.
+        controller.AddTimelineEntry(0, new Timeline(new SpriteTweens.PathTween(new[] { new Point(380, 40), new Point(380, 220), new Point(200, 220) }), image, 2000));
+        controller.AddTimelineEntry(2000, new Timeline(Factory.CreateChain(ShapeFactories.ShapeFactory.RegionFromBounds(380, 40, 40, 40)), image, 2000));
         Add(text, Factory.CreateLabel("Goodbye, sprite"));
 
         form.Load += (sender, e) => controller.Start2();

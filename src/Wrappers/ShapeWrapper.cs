@@ -8,8 +8,8 @@ using Sources;
 namespace Wrappers
 {
     /// <summary>
-    /// A region's corner measured in the rectangle a kind names, moved by an offset; or the point
-    /// at a share (0 to 1) of the region's width and height.
+    /// A region's corner measured in the rectangle a kind names, moved by an offset or by a share
+    /// (0 to 1) of the region's width and height.
     /// </summary>
     public class ShapeWrapper : PathLocator
     {
@@ -46,11 +46,11 @@ namespace Wrappers
         public override Point GetLocation()
         {
             Rectangle r = Measure(region);
+            Rectangle area = kind == AssetKind.Default ? Sprite.Animation.Bounds : kind == AssetKind.Screen ? Screen.PrimaryScreen.Bounds : Rectangle.Empty;
             if (share != null)
             {
-                return new Point(r.X + (int)(share.Value.X * r.Width), r.Y + (int)(share.Value.Y * r.Height));
+                return new Point(area.X + r.X + (int)(share.Value.X * r.Width), area.Y + r.Y + (int)(share.Value.Y * r.Height));
             }
-            Rectangle area = kind == AssetKind.Default ? Sprite.Animation.Bounds : kind == AssetKind.Screen ? Screen.PrimaryScreen.Bounds : Rectangle.Empty;
             return new Point(area.X + r.X + offset.X, area.Y + r.Y + offset.Y);
         }
     }

@@ -9,14 +9,16 @@ using Shapes;
 namespace ywwDTNjgSGrAatYeeJm
 {
     /// <summary>
-    /// A curve from a region's corner to a locator, read at Position 0 to 1. Its one trajectory,
-    /// Centripetal, bends toward the point level with the start and in line with the end.
+    /// A curve from where the sprite stands when it is first read to a locator, read at Position 0
+    /// to 1. Its one trajectory, Centripetal, bends toward the start region's corner.
     /// </summary>
     public class CurvedMover : PathLocator, ISteppedMover
     {
         private readonly IRegion start;
 
         private readonly PathLocator end;
+
+        private Point? origin;
 
         public float Position { get; set; }
 
@@ -30,9 +32,9 @@ namespace ywwDTNjgSGrAatYeeJm
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override Point GetLocation()
         {
-            Point from = Measure(start).Location;
+            Point from = (origin ?? (origin = Sprite.Location)).Value;
             Point to = Locate(end);
-            Point bend = new Point(to.X, from.Y);
+            Point bend = Measure(start).Location;
             return InnerTween.Interpolate(InnerTween.Interpolate(from, bend, Position), InnerTween.Interpolate(bend, to, Position), Position);
         }
     }
