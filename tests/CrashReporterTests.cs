@@ -8,8 +8,10 @@ using Xunit;
 
 public class CrashReporterTests
 {
-    [Fact]
-    public void ReportAsksTheUserThenRaisesItsEvents()
+    [Theory]
+    [InlineData(DialogResult.Yes)]
+    [InlineData(DialogResult.No)]
+    public void ReportAsksTheUserThenRaisesItsEvents(DialogResult answer)
     {
         var crash = new InvalidOperationException("boom");
         var reporter = new CrashReporter();
@@ -17,27 +19,27 @@ public class CrashReporterTests
         CrashReporter.CrashEventHandler record(string name) => (s, e) =>
         {
             Assert.Same(crash, e.Exception);
-            Assert.True(e.SubmitReport);
+            Assert.Equal(answer == DialogResult.Yes, e.SubmitReport);
             raised.Add(name);
         };
         reporter.MessageRequested += record("message");
         reporter.UploadRequested += record("upload");
         reporter.LogRequested += record("log");
 
-        // The user answers Yes to the question.
-        using (var answer = new Timer { Interval = 100 })
+        // The user answers the question.
+        using (var user = new Timer { Interval = 100 })
         {
-            answer.Tick += (s, e) =>
+            user.Tick += (s, e) =>
             {
                 foreach (Form question in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (question.GetType().Name == "MessageBoxForm")
                     {
-                        question.DialogResult = DialogResult.Yes;
+                        question.DialogResult = answer;
                     }
                 }
             };
-            answer.Start();
+            user.Start();
             reporter.Report(crash);
         }
         Assert.Equal(new[] { "message", "upload", "log" }, raised);

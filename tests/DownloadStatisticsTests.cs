@@ -15,12 +15,14 @@ public class DownloadStatisticsTests
 {
     static readonly DateTime today = DateTime.Now.Date;
 
-    // Stored newest first, as the store keeps them.
-    static readonly int[] daysAgo = { 0, 1, 3, 40, 400 };
+    static readonly DateTime lastMonth = today.AddMonths(-1);
+
+    // A day in each period, whatever today's date; stored oldest first, as the store records them.
+    static readonly DateTime[] stored = { new DateTime(today.Year - 1, 3, 3), new DateTime(lastMonth.Year, lastMonth.Month, 15), today.AddDays(-1), today };
 
     static long Stored(Func<DateTime, bool> period)
     {
-        return daysAgo.Select(ago => today.AddDays(-ago)).Where(period).Sum(day => 1L << (int)(today - day).TotalDays % 30);
+        return Enumerable.Range(0, stored.Length).Where(i => period(stored[i])).Sum(i => 1L << i);
     }
 
     [Theory]
@@ -34,12 +36,10 @@ public class DownloadStatisticsTests
     {
         Stats days = AcceleratorConfig.Store.Days;
         days.Clear();
-        foreach (int ago in Enumerable.Reverse(daysAgo))
+        for (int i = 0; i < stored.Length; i++)
         {
-            DateTime day = today.AddDays(-ago);
-            days.RecordDay(new DayTotals { Year = day.Year, Month = (byte)day.Month, Day = (byte)day.Day, Bytes = 1L << ago % 30 });
+            days.RecordDay(new DayTotals { Year = stored[i].Year, Month = (byte)stored[i].Month, Day = (byte)stored[i].Day, Bytes = 1L << i });
         }
-        DateTime lastMonth = today.AddMonths(-1);
         var expected = new[]
         {
             Tuple.Create(1, Stored(d => d == today)),

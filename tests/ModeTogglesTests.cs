@@ -62,6 +62,10 @@ public class ModeTogglesTests
 
         click.Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 200, 80, 0) });
         Assert.Equal(1, changes);
+
+        click.Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, centre.X, centre.Y, 0) });
+        Assert.False(chart.GetAutomatic() || chart.GetPaused());
+        Assert.Equal(2, changes);
     }
 
     [Theory]

@@ -137,8 +137,9 @@ namespace DownloadMonitor
 
         /// <summary>
         /// A click on the chart flipped its Automatic or Pause toggle: a toggle turned on sets its
-        /// limit, one turned off lifts the limit. Which one flipped is told by Pause, since the
-        /// proxy keeps a -1 limit while it tunes an automatic one.
+        /// limit, one turned off lifts the limit. Which one flipped is told by Pause, since only
+        /// Pause keeps its -1 limit in the proxy: the proxy replaces an automatic -2 with the
+        /// limit it tunes.
         /// </summary>
         private void OnModeChanged(object sender, EventArgs e)
         {

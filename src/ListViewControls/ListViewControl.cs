@@ -133,6 +133,14 @@ namespace ListViewControls
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
+            this.FitFreeSpace();
+        }
+
+        /// <summary>
+        /// The column that fills free space takes the width the others leave.
+        /// </summary>
+        private void FitFreeSpace()
+        {
             int free = this.ClientSize.Width;
             ListColumn filler = null;
             foreach (ColumnHeader column in this.Columns)
@@ -199,6 +207,7 @@ namespace ListViewControls
 
         void ISupportInitialize.EndInit()
         {
+            this.FitFreeSpace();
         }
     }
 }

@@ -104,6 +104,12 @@ namespace NorriNia.Accelerator.Scheduler
 
         private void GridMouseDown(object sender, MouseEventArgs e)
         {
+            // The day and hour labels beside the cells select nothing.
+            if (e.X < GridLeft || e.Y < GridTop)
+            {
+                this.dragStart = null;
+                return;
+            }
             this.dragStart = CellAt(e.Location);
             this.dragged = false;
             ScheduleEntry found = this.schedule.FindAt(this.dragStart);
