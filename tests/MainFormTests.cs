@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -10,7 +11,6 @@ using System.Windows.Forms;
 using Acceleration.Core;
 using AccelerationProxy;
 using Grid;
-using Hosting;
 using Hr35m5uVyLxhWvLkG6D;
 using NorriNia.Accelerator.Properties;
 using NorriNia.Accelerator.Scheduler;
@@ -65,10 +65,12 @@ public class MainFormTests
             Assert.True(Form<NotifyIcon>("trayIcon").Visible);
             TestProgram.Form.Hide();
         });
-        // What AppStartup does when a copy is already running.
-        AppHost appHost = new AppHost();
-        appHost.GetInstanceManager().Register("DalbeVia");
-        appHost.GetInstanceManager().GetInstance("DalbeVia").SendArguments(new[] { "-server", "us" });
+        // A second start of the program hands its command line to this copy and exits.
+        using (var second = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(DownloadMonitor.MainForm).Assembly.Location + "\" -server us") { UseShellExecute = false }))
+        {
+            Assert.True(second.WaitForExit(30000));
+            Assert.Equal(0, second.ExitCode);
+        }
         Assert.True(SpinWait.SpinUntil(() => TestProgram.Ui(() => TestProgram.Form.Visible), 5000));
         Assert.Equal("us", Form<string>("serverHost"));
     }
@@ -127,7 +129,7 @@ public class MainFormTests
     [InlineData("speedButton", "-1", "Speed Limit: Pause", -1)]
     [InlineData("hideMenuItem", "0.5", "Speed Limit: 64.0 KB/s", 65536)]
     [InlineData("chartResetItem", "-2", "Speed Limit: Auto", -2)]
-    [InlineData("modeToggles", "0", "Speed Limit: Unlimited", 0)]
+    [InlineData("modeToggles", "5", "Speed Limit: 640.0 KB/s", 655360)]
     public void RateLimitFromEachMenuReachesTheProxyTheLabelAndTheNextStart(string menu, string rate, string label, long limit)
     {
         ToolStripItem choice = SpeedItem(rate);
@@ -219,6 +221,7 @@ public class MainFormTests
     public void SchedulerSavesTheWeekAndAppliesTheBlockOfNow(int hoursAway, double rate, string label)
     {
         Form<ScheduleEntries>("schedule").Clear();
+        TestProgram.Ui(() => SpeedItem("1").PerformClick());
         DateTime at = DateTime.Now.AddHours(hoursAway);
         TestProgram.Modal(() => Form<ToolStripItem>("trayShowItem").PerformClick(), dialog => dialog.Invoke(new Action(() =>
         {
@@ -264,15 +267,15 @@ public class MainFormTests
     public void DisplayUnitChangesEverySpeedText()
     {
         TestProgram.Ui(() => SpeedItem("2").PerformClick());
-        foreach (var unit in new[] { Tuple.Create("unitMegabitsItem", "1.00 Mbps", "2.00 Mbps"), Tuple.Create("unitAutoItem", "0.13 MB/s", "0.25 MB/s"), Tuple.Create("unitMegabytesItem", "128.0 KB/s", "256.0 KB/s") })
+        foreach (var unit in new[] { Tuple.Create("unitMegabitsItem", "1.00 Mbps", "2.00 Mbps", 1), Tuple.Create("unitAutoItem", "0.13 MB/s", "0.25 MB/s", 2), Tuple.Create("unitMegabytesItem", "128.0 KB/s", "256.0 KB/s", 0) })
         {
             TestProgram.Ui(() => Form<ToolStripItem>(unit.Item1).PerformClick());
+            Assert.Equal(unit.Item4, new Settings().DisplayUnit);
             Assert.Equal(unit.Item2, SpeedItem("1").Text);
             Assert.Equal("Speed Limit: " + unit.Item3, SpeedLabel());
             string suffix = unit.Item2.Split(' ')[1];
             Assert.True(SpinWait.SpinUntil(() => TestProgram.Ui(() => Form<ToolStripItem>("leftStatusLabel").Text).EndsWith(suffix), 3000));
         }
-        Assert.Equal(0, new Settings().DisplayUnit);
     }
 
     [Fact]

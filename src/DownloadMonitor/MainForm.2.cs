@@ -338,6 +338,7 @@ namespace DownloadMonitor
 
             SchedulerEnabled = true;
             AppSettings.SpeedLimit = "-3";
+            AppSettings.Save();
         }
 
         private void OnApplicationExit(object state)

@@ -169,7 +169,7 @@ internal partial class Updater
             }
             else
             {
-                waitTime = elapsed.Duration();
+                waitTime = this.checkInterval - elapsed.Duration();
             }
 
             if (this.stopEvent.WaitOne(waitTime, true))
@@ -226,7 +226,7 @@ internal partial class Updater
                 }
             }
             var directoryName = Environment.CurrentDirectory.Replace("\"", "");
-            var arguments = string.Format("/UPDATE /D=${1}", text, directoryName);
+            var arguments = string.Format("/UPDATE /D={1}", text, directoryName);
             var startInfo = new ProcessStartInfo(text, arguments);
             if (ControlHelper.IsVistaOrLater())
             {
