@@ -377,6 +377,8 @@ public class MainFormTests
         });
         Assert.True(SpinWait.SpinUntil(() => TestProgram.Form.IsDisposed, 5000));
         Assert.Equal(place, new Settings().Location);
+        // The window was brought back from the tray before: it starts shown next time.
+        Assert.False(new Settings().Minimized);
         Assert.True(NorriNia.Accelerator.Stats.LoadFromFile()[0].Bytes >= 12345);
         Assert.False(Form<NotifyIcon>("trayIcon").Visible);
     }

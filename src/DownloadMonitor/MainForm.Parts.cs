@@ -204,10 +204,15 @@ namespace DownloadMonitor
             return ((ClientSession)row).Command;
         }
 
+        /// <summary>
+        /// Brings the window back from the tray; Mono raises no Resize for it, so the window is
+        /// marked as no longer minimized here.
+        /// </summary>
         private void ShowWindow()
         {
             Show();
             WindowState = lastWindowState;
+            wasMinimized = false;
             Activate();
         }
 
