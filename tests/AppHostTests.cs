@@ -12,13 +12,25 @@ public class AppHostTests
 {
     /// <summary>
     /// The second process: "channel NAME words..." sends the words on the channel, "instance NAME
-    /// words..." sends them as the arguments of the instance of that name.
+    /// words..." sends them as the arguments of the instance of that name, "ask NAME" listens on
+    /// the channel, sends 0 on it and exits with the first number that arrives.
     /// </summary>
     public static void Main(string[] args)
     {
         var host = new AppHost();
         string[] words = args.Skip(2).ToArray();
-        if (args[0] == "instance")
+        if (args[0] == "ask")
+        {
+            using (var form = new Form())
+            {
+                host.AssignHandle(form.Handle);
+                host.GetChannels().Add(args[1]);
+                host.DataReceived += (s, e) => { Environment.ExitCode = (int)e.GetData(); Application.ExitThread(); };
+                host.GetChannels().Get(args[1]).Send(0);
+                Application.Run();
+            }
+        }
+        else if (args[0] == "instance")
         {
             host.GetInstanceManager().Register(args[1]);
             host.GetInstanceManager().GetInstance(args[1]).SendArguments(words);
@@ -44,20 +56,51 @@ public class AppHostTests
             int thread = -1;
             host.DataReceived += (s, e) => { received = e; thread = Thread.CurrentThread.ManagedThreadId; };
 
-            var start = new ProcessStartInfo("mono", $"\"{new Uri(typeof(AppHostTests).Assembly.CodeBase).LocalPath}\" {how} {channel} -server news.example") { UseShellExecute = false };
-            using (Process.Start(start))
+            using (StartSecondProcess($"{how} {channel} -server news.example"))
             {
-                var watch = Stopwatch.StartNew();
-                while (received == null && watch.Elapsed < TimeSpan.FromSeconds(30))
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                PumpWhile(() => received == null);
             }
             Assert.NotNull(received);
             Assert.Equal(channel, received.GetChannelName());
             Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
             Assert.Equal("news.example", new CommandLineParser((string[])received.GetData()).GetValue("server"));
+        }
+    }
+
+    private static Process StartSecondProcess(string arguments)
+    {
+        return Process.Start(new ProcessStartInfo("mono", $"\"{new Uri(typeof(AppHostTests).Assembly.CodeBase).LocalPath}\" {arguments}") { UseShellExecute = false });
+    }
+
+    private static void PumpWhile(Func<bool> waiting)
+    {
+        var watch = Stopwatch.StartNew();
+        while (waiting() && watch.Elapsed < TimeSpan.FromSeconds(30))
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+    }
+
+    [Fact]
+    public void AnAnswerReachesAProcessListeningOnTheChannelItAnswers()
+    {
+        using (var form = new Form())
+        {
+            var host = new AppHost();
+            host.AssignHandle(form.Handle);
+            host.GetChannels().Add("TestAsk");
+            host.DataReceived += (s, e) => host.GetChannels().Get("TestAsk").Send((int)e.GetData() + 1);
+            using (Process asker = StartSecondProcess("ask TestAsk"))
+            {
+                PumpWhile(() => !asker.HasExited);
+                if (!asker.HasExited)
+                {
+                    asker.Kill();
+                }
+                asker.WaitForExit();
+                Assert.Equal(1, asker.ExitCode);
+            }
         }
     }
 
@@ -68,9 +111,15 @@ public class AppHostTests
         gone.Start();
         int port = ((System.Net.IPEndPoint)gone.LocalEndpoint).Port;
         gone.Stop();
-        using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(AppHost.RegistryKey))
-            key.SetValue("TestGone", port);
+        using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(AppHost.RegistryKey + "\\TestGone"))
+        {
+            key.SetValue("gone", port);
+        }
         new AppHost().GetInstanceManager().GetInstance("TestGone").SendArguments(new[] { "-server", "a" });
+        using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(AppHost.RegistryKey + "\\TestGone"))
+        {
+            Assert.Empty(key.GetValueNames());
+        }
     }
 
     [Theory]

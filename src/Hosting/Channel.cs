@@ -1,6 +1,8 @@
 namespace Hosting
 {
     using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
     using System.Net;
     using System.Net.Sockets;
     using System.Runtime.Serialization;
@@ -9,11 +11,14 @@ namespace Hosting
     using Microsoft.Win32;
 
     /// <summary>
-    /// A named channel: the process that listens on it keeps its loopback port in the registry
-    /// under the channel's name; a message is one serialized object per connection.
+    /// A named channel: each process that listens on it keeps its loopback port in the registry,
+    /// under its process id in a key of the channel's name; a message is one serialized object
+    /// per connection.
     /// </summary>
     public class Channel
     {
+        private static readonly string ProcessId = Process.GetCurrentProcess().Id.ToString();
+
         private readonly AppHost host;
         private readonly string name;
         private TcpListener listener;
@@ -28,9 +33,9 @@ namespace Hosting
         {
             this.listener = new TcpListener(IPAddress.Loopback, 0);
             this.listener.Start();
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(AppHost.RegistryKey))
+            using (RegistryKey key = this.OpenKey())
             {
-                key.SetValue(this.name, ((IPEndPoint)this.listener.LocalEndpoint).Port);
+                key.SetValue(ProcessId, ((IPEndPoint)this.listener.LocalEndpoint).Port);
             }
             new Thread(this.Accept) { IsBackground = true }.Start();
         }
@@ -57,37 +62,41 @@ namespace Hosting
             }
         }
 
-        /// <summary>
-        /// Connects to the process listening on this channel; null when no other process listens
-        /// (a host does not send to its own listener).
-        /// </summary>
-        private TcpClient Connect()
+        private RegistryKey OpenKey()
         {
-            if (this.listener != null)
+            return Registry.CurrentUser.CreateSubKey(AppHost.RegistryKey + "\\" + this.name);
+        }
+
+        /// <summary>
+        /// Connects to every other process listening on this channel (a process does not send to
+        /// its own listener); the port of a process that has gone is dropped.
+        /// </summary>
+        private List<TcpClient> Connect()
+        {
+            var clients = new List<TcpClient>();
+            using (RegistryKey key = this.OpenKey())
             {
-                return null;
+                foreach (string value in key.GetValueNames())
+                {
+                    if (value == ProcessId)
+                    {
+                        continue;
+                    }
+                    var client = new TcpClient();
+                    try
+                    {
+                        client.Connect(IPAddress.Loopback, (int)key.GetValue(value));
+                        clients.Add(client);
+                    }
+                    catch (SocketException)
+                    {
+                        // The listening process has gone.
+                        client.Close();
+                        key.DeleteValue(value, false);
+                    }
+                }
             }
-            object port;
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(AppHost.RegistryKey))
-            {
-                port = key.GetValue(this.name);
-            }
-            if (port == null)
-            {
-                return null;
-            }
-            var client = new TcpClient();
-            try
-            {
-                client.Connect(IPAddress.Loopback, (int)port);
-                return client;
-            }
-            catch (SocketException)
-            {
-                // The listening process has gone.
-                client.Close();
-                return null;
-            }
+            return clients;
         }
 
         /// <summary>
@@ -95,17 +104,16 @@ namespace Hosting
         /// </summary>
         public bool IsListening()
         {
-            using (TcpClient client = this.Connect())
-            {
-                return client != null;
-            }
+            List<TcpClient> clients = this.Connect();
+            clients.ForEach(client => client.Close());
+            return clients.Count > 0;
         }
 
         public void Send(object data)
         {
-            using (TcpClient client = this.Connect())
+            foreach (TcpClient client in this.Connect())
             {
-                if (client != null)
+                using (client)
                 {
                     new BinaryFormatter().Serialize(client.GetStream(), data);
                 }
