@@ -165,6 +165,7 @@ public class AnimationTests
         Assert.Equal(Color.Red.ToArgb(), surface.PaintAt(15, 15).ToArgb());
         controller.RaiseBoundsChanged();
         controller.RaiseBoundsChanged();
+        Application.DoEvents();
         Assert.Equal(1, surface.Invalidations);
 
         controller.Complete();

@@ -163,7 +163,9 @@ namespace ControlRendering
 				bool flag = !this.painted;
 				if (!ControlPainter.IsSuspended() && !flag)
 				{
-					this.GetSurface().Invalidate();
+					// Invalidated on the surface's thread: under Mono an Invalidate from the timer's
+					// thread is lost when it meets the end of a paint, and no paint would follow.
+					this.GetSurface().BeginInvoke(new MethodInvoker(this.GetSurface().Invalidate));
 					// Cleared here and set again by HandlePaint, so at most one repaint is pending
 					// at a time.
 					this.painted = false;
