@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Animation;
@@ -22,11 +24,17 @@ using Places = ShapeFactories.ShapeFactory;
 public class AnimationTests
 {
     /// <summary>
-    /// The controller reads a Stopwatch; to hand its entries an exact time since their start, their
-    /// start time is moved back and the controller's own pass runs.
+    /// The controller reads a Stopwatch; to hand its entries an exact time since their start, a
+    /// running stopwatch starts again from 0, their start time is moved back and the controller's
+    /// own pass runs.
     /// </summary>
     private static void At(AnimationController controller, long ms)
     {
+        var stopwatch = (Stopwatch)Field(controller, "stopwatch");
+        if (stopwatch.IsRunning)
+        {
+            stopwatch.Restart();
+        }
         foreach (object entry in (IEnumerable)Field(controller, "entries"))
         {
             entry.GetType().GetField("startTime").SetValue(entry, -ms);
@@ -62,6 +70,7 @@ public class AnimationTests
     [InlineData("segment", 100, "{X=40,Y=30}")]
     [InlineData("floats", 1000, "{X=200,Y=50}")]
     [InlineData("chain", 500, "{X=48,Y=62}")]
+    [InlineData("chainWithSource", 1000, "{X=160,Y=80}")]
     [InlineData("curve", 500, "{X=28,Y=28}")]
     [InlineData("path", 750, "{X=100,Y=50}")]
     [InlineData("path", 1000, "{X=100,Y=100}")]
@@ -86,6 +95,7 @@ public class AnimationTests
             case "segment": tween = Factory.CreateSegment(40, 30); break;
             case "floats": tween = Factory.FromFloats(0f, 0f, .5f, .5f); break;
             case "chain": tween = Factory.CreateChain(Places.RegionFromBounds(60, 80, 1, 1)); break;
+            case "chainWithSource": tween = Factory.CreateChainWithSource(Places.RegionFromBounds(60, 80, 1, 1), AssetKind.Default, Trajectory.Centripetal); break;
             case "curve": tween = new PathTweens.PathTween(Places.RegionFromBounds(0, 0, 1, 1), Places.FromCoordinates(100, 100), Trajectory.Centripetal, null); break;
             case "path": tween = new SpriteTweens.PathTween(new[] { new Point(0, 0), new Point(100, 0), new Point(100, 100) }); break;
             case "text": tween = Factory.CreateLabel("cccc"); read = text.ooNtfjQ0o; break;
@@ -126,6 +136,38 @@ public class AnimationTests
         {
             controller.Complete();
         }
+    }
+
+    [Fact]
+    public void AGifChangesFrameWhileItsTimelineRunsAndTheSetStillCompletes()
+    {
+        var controller = new AnimationController { Interval = 20 };
+        var view = new AnimatedImages.AnimatedImageView(Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "frames.gif")));
+        controller.AddEntry(0, view);
+        controller.AddTimelineEntry(0, new Timeline(Factory.CreateVector(0, 90), view, 1000));
+        bool completed = false;
+        controller.Completed += (s, e) => completed = true;
+        var colors = new HashSet<Color>();
+        controller.Start2();
+        var watch = Stopwatch.StartNew();
+        using (var bitmap = new Bitmap(40, 40))
+        {
+            while (!completed && watch.ElapsedMilliseconds < 5000)
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    controller.Draw(graphics);
+                }
+                // Nothing is drawn before the first tick starts the sprite.
+                if (bitmap.GetPixel(20, 20).A != 0)
+                {
+                    colors.Add(bitmap.GetPixel(20, 20));
+                }
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+        Assert.True(completed);
+        Assert.True(colors.Count > 1);
     }
 
     private class Surface : Control

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using Animation;
@@ -16,8 +15,9 @@ using SlantedMarkers;
 using Sources;
 using Factory = Shapes2.ShapeFactory;
 
-// A marker, a slanted marker, a GIF and a text moved, faded, scaled, spun and resized by tweens,
-// drawn on a form by ControlPainter and played in a loop by AnimationController.
+// A marker, a slanted marker, a GIF (frames.gif: a blue square whose diamond turns gold, red and
+// green) and a text moved, faded, scaled, spun and resized by tweens, drawn on a form by
+// ControlPainter and played in a loop by AnimationController.
 static class Program
 {
     private class Window : Form
@@ -35,7 +35,7 @@ static class Program
         var marker = Marker.BorderedCircle(3f, Color.Navy, Color.Orange);
         marker.Bounds = new Rectangle(20, 20, 50, 50);
         var slanted = new SlantedMarker { SlantWidth = 20, FillColor = Color.SeaGreen, Bounds = new Rectangle(20, 240, 80, 30) };
-        var image = new AnimatedImageView(MakeGif()) { Location = new Point(380, 40) };
+        var image = new AnimatedImageView(Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "frames.gif"))) { Location = new Point(380, 40) };
         var text = new TextTarget("Hello, sprites");
         text.Location = new Point(160, 150);
 
@@ -58,23 +58,5 @@ static class Program
 
         form.Load += (sender, e) => controller.Start2();
         Application.Run(form);
-    }
-
-    /// <summary>
-    /// A 40 x 40 GIF: a blue square with a yellow diamond.
-    /// </summary>
-    static Image MakeGif()
-    {
-        var stream = new MemoryStream();
-        using (var bitmap = new Bitmap(40, 40))
-        {
-            using (Graphics graphics = Graphics.FromImage(bitmap))
-            {
-                graphics.Clear(Color.RoyalBlue);
-                graphics.FillPolygon(Brushes.Gold, new[] { new Point(20, 4), new Point(36, 20), new Point(20, 36), new Point(4, 20) });
-            }
-            bitmap.Save(stream, ImageFormat.Gif);
-        }
-        return Image.FromStream(stream);
     }
 }

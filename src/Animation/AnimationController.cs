@@ -206,6 +206,13 @@ namespace Animation {
         this.timer.Enabled = true;
       }
     }
+    /// <summary>
+    /// Whether an entry that is not a sprite is not done yet, those whose offset is not reached
+    /// counted.
+    /// </summary>
+    public bool HasRunningTimelines() {
+      return this.entries.Exists((entry) => (entry.renderer == null && !entry.isDone));
+    }
     protected void ApplyState() {
       PlaybackState a = this.State;
 

@@ -32,6 +32,15 @@ namespace Nsfefmw7iaGkKfVhuoD
         }
 
         /// <summary>
+        /// A sprite keeps running while a timeline of its controller is still to run or running.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool Update(long a)
+        {
+            return Animation.HasRunningTimelines();
+        }
+
+        /// <summary>
         /// Draws the sprite; the base draws nothing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

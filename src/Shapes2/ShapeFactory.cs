@@ -165,9 +165,9 @@ namespace Shapes2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static PathTweens.PathTween CreateChainWithSource(Regions.IRegion target, Sources.AssetKind kind, m1OZ1NjpHT2ByexubY1.Trajectory easing)
 		{
-			// The last locator wraps the same target region with the given kind, while the second
-			// argument stays null.
-			PathTweens.PathTween tween = new PathTweens.PathTween(target, (Shapes.PathLocator)null, easing, (Shapes.PathLocator)new Wrappers.ShapeWrapper(target, kind));
+			// The end locator wraps the same target region with the given kind, so the path ends on
+			// the region's corner in the rectangle that kind names.
+			PathTweens.PathTween tween = new PathTweens.PathTween(target, (Shapes.PathLocator)new Wrappers.ShapeWrapper(target, kind), easing);
 			return tween;
 		}
 
