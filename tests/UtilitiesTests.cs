@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -75,16 +76,26 @@ public class UtilitiesTests
             listener.Start();
             var served = Task.Run(() =>
             {
-                var context = listener.GetContext();
-                string request;
-                using (var reader = new StreamReader(context.Request.InputStream))
-                    request = $"{context.Request.HttpMethod} {context.Request.ContentType} {reader.ReadToEnd()}";
-                var reply = System.Text.Encoding.ASCII.GetBytes("\r\n  ok 1 \r\n\r\n");
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
+                string request = null;
+                for (int i = 0; i < 3; i++)
+                {
+                    var context = listener.GetContext();
+                    using (var reader = new StreamReader(context.Request.InputStream))
+                        request = $"{context.Request.HttpMethod} {context.Request.ContentType} {reader.ReadToEnd()}";
+                    var reply = System.Text.Encoding.ASCII.GetBytes("\r\n  ok 1 \r\n\r\n");
+                    context.Response.ContentLength64 = reply.Length;
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                }
                 return request;
             });
-            Assert.Equal("ok 1\n", HttpHelper.PostForm($"http://localhost:{port}/form", "a=1&b=x%20y"));
+            // Two connections serve a host at a time: each post must give its connection back.
+            for (int post = 0; post < 3; post++)
+            {
+                var posted = Task.Run(() => HttpHelper.PostForm($"http://localhost:{port}/form", "a=1&b=x%20y"));
+                Assert.Same(posted, await Task.WhenAny(posted, Task.Delay(5000)));
+                Assert.Equal("ok 1\n", await posted);
+            }
             Assert.Equal("POST application/x-www-form-urlencoded a=1&b=x%20y", await served);
         }
     }
@@ -135,22 +146,25 @@ public class UtilitiesTests
     /// <summary>
     /// Each pair of positions holds one letter and one digit, and a group's characters do not
     /// repeat before all of them are used: 44 characters hold every letter once and the digits
-    /// as two full rounds then 6 distinct ones.
+    /// as two full rounds then 6 distinct ones. Either group may come first.
     /// </summary>
     [Fact]
     public void GeneratePasswordUsesEachGroupUpBeforeRepeating()
     {
+        var firstIsDigit = new HashSet<bool>();
         for (int run = 0; run < 20; run++)
         {
             string password = StringSlicer.GeneratePassword(44);
             Assert.Equal(44, password.Length);
             for (int i = 0; i < 44; i += 2)
                 Assert.Equal(1, password.Substring(i, 2).Count(char.IsDigit));
+            firstIsDigit.Add(char.IsDigit(password[0]));
             Assert.Equal(Letters, new string(password.Where(char.IsLetter).OrderBy(c => c).ToArray()));
             string digits = new string(password.Where(char.IsDigit).ToArray());
             Assert.All(new[] { digits.Substring(0, 8), digits.Substring(8, 8), digits.Substring(16) },
                 round => Assert.Equal(round.Length, round.Intersect(Digits).Count()));
         }
+        Assert.Equal(2, firstIsDigit.Count);
     }
 
     // Today and the day before by whole date; the same day in another month or year is a date.

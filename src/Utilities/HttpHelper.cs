@@ -104,12 +104,14 @@ namespace Utilities
 				Stream requestStream = httpWebRequest.GetRequestStream();
 				requestStream.Write(bytes, 0, bytes.Length);
 				HttpHelper.CloseStream(requestStream);
-				HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-				Console.WriteLine(httpWebResponse.StatusCode);
-				Console.WriteLine((string)HttpHelper.GetServerHeader(httpWebResponse));
-				Stream responseStream = httpWebResponse.GetResponseStream();
-				StreamReader streamReader = new StreamReader(responseStream);
-				text = (string)HttpHelper.ReadText(streamReader);
+				using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+				{
+					Console.WriteLine(httpWebResponse.StatusCode);
+					Console.WriteLine((string)HttpHelper.GetServerHeader(httpWebResponse));
+					Stream responseStream = httpWebResponse.GetResponseStream();
+					StreamReader streamReader = new StreamReader(responseStream);
+					text = (string)HttpHelper.ReadText(streamReader);
+				}
 			}
 			catch (Exception ex)
 			{

@@ -66,7 +66,7 @@ namespace App.PasswordGeneration
 			{
 				int nextLeftGroupsOrderIndex;
 				if (lastLeftGroupsOrderIndex != 0)
-					nextLeftGroupsOrderIndex = NextRandom(generator, 0, lastLeftGroupsOrderIndex);
+					nextLeftGroupsOrderIndex = NextRandom(generator, 0, lastLeftGroupsOrderIndex + 1);
 				else
 					nextLeftGroupsOrderIndex = 0;
 
@@ -116,6 +116,7 @@ namespace App.PasswordGeneration
 					lastLeftGroupsOrderIndex--;
 				}
 			}
+			generator.Dispose();
 
 			string result = new string(password);
 
