@@ -236,6 +236,11 @@ public class MainFormTests
         Assert.Equal(new[] { (int)at.DayOfWeek, at.Hour, 2 }, new[] { saved.StartRow, saved.StartCol, (int)saved.SpeedLimit });
         TestProgram.Ui(() => SpeedItem("-3").PerformClick());
         Assert.True(SpinWait.SpinUntil(() => TestProgram.Proxy.GetBandwidthLimit() == (long)(rate * 131072) && SpeedLabel() == label, 5000));
+        // With the week emptied, a tick leaves the limit and turns Automatic on only for -2.
+        Form<ScheduleEntries>("schedule").Clear();
+        Form<ModeToggles>("modeToggles").SetAutomatic(true);
+        TestProgram.Ui(() => SpeedItem("-3").PerformClick());
+        Assert.True(SpinWait.SpinUntil(() => !Form<ModeToggles>("modeToggles").GetAutomatic(), 5000));
     }
 
     [Fact]

@@ -383,7 +383,7 @@ namespace DownloadMonitor
             }
             else
             {
-                modeToggles.SetAutomatic(proxyServer.GetBandwidthLimit() == 0);
+                modeToggles.SetAutomatic(proxyServer.GetBandwidthLimit() == -2);
                 modeToggles.SetPaused(proxyServer.GetBandwidthLimit() == -1);
             }
 
