@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -63,5 +64,16 @@ public class DownloadStatisticsTests
                 Assert.Equal(today.Day > 1 ? "Yesterday" : null, today.Day > 1 ? entries[today.Day - 2].Name : null);
             }
         }
+    }
+
+    // A stats file that does not read back loads as no days and is left closed for the next save.
+    [Fact]
+    public void AStatsFileThatDoesNotReadLoadsEmptyAndIsSavedOver()
+    {
+        AcceleratorConfig.Store.Save();
+        string file = Path.Combine(AcceleratorConfig.DataFolder, AcceleratorConfig.ServiceKey);
+        File.WriteAllText(file, "not stats");
+        Assert.Empty(Stats.LoadFromFile());
+        File.WriteAllBytes(file, new byte[0]);
     }
 }

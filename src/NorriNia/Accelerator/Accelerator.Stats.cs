@@ -56,18 +56,18 @@ namespace NorriNia.Accelerator
                 // list.
                 if (!File.Exists(fName)) throw new System.IO.FileNotFoundException("Stats data file not found");
 
-                Stream stream = File.Open(fName, FileMode.Open);
-                BinaryFormatter bformatter = new BinaryFormatter();
-                // Without this binder the file could name any serializable type; only the stats
-                // types are accepted on load.
-                bformatter.Binder = new StatsBinder();
+                using (Stream stream = File.Open(fName, FileMode.Open))
+                {
+                    BinaryFormatter bformatter = new BinaryFormatter();
+                    // Without this binder the file could name any serializable type; only the stats
+                    // types are accepted on load.
+                    bformatter.Binder = new StatsBinder();
 
-                // Any read or cast failure lands in the catch, and the stream is then left
-                // unclosed.
-                Stats sl = (Stats)(bformatter.Deserialize(stream));
-                stream.Close();
+                    // Any read or cast failure lands in the catch, after the stream is closed.
+                    Stats sl = (Stats)(bformatter.Deserialize(stream));
 
-                return sl;
+                    return sl;
+                }
 
             }
             catch {}
@@ -94,11 +94,11 @@ namespace NorriNia.Accelerator
                     // FileMode.Create truncates an existing file, so a failure during Serialize
                     // can leave a partial file that the next load rejects and replaces with an
                     // empty list.
-                    Stream stream = File.Open(fName, FileMode.Create);
-                    BinaryFormatter bformatter = new BinaryFormatter();
-                    bformatter.Serialize(stream, this);
-                        
-                    stream.Close();
+                    using (Stream stream = File.Open(fName, FileMode.Create))
+                    {
+                        BinaryFormatter bformatter = new BinaryFormatter();
+                        bformatter.Serialize(stream, this);
+                    }
                 }
             }
             catch (Exception ex)
