@@ -53,14 +53,15 @@ namespace AccelerationProxy
             add
             {
                 SpeedUpdateHandler current = speedUpdated;
+                SpeedUpdateHandler previous;
                 SpeedUpdateHandler combined;
                 do
                 {
-                    SpeedUpdateHandler previous = current;
+                    previous = current;
                     combined = (SpeedUpdateHandler)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref speedUpdated, combined, previous);
                 }
-                while (current != combined && !ReferenceEquals(current, speedUpdated) || current != speedUpdated && false);
+                while (current != previous);
             }
             remove
             {
@@ -188,6 +189,7 @@ namespace AccelerationProxy
                         primaryTime = pingReply.RoundtripTime;
                     }
                     pingReply = ping.Send(SecondaryHost, timeout, buffer, pingOptions);
+                    ping.Dispose();
                     if (pingReply.Status == IPStatus.Success)
                     {
                         secondaryTime = pingReply.RoundtripTime;
@@ -438,13 +440,14 @@ namespace AccelerationProxy
                 else
                 {
                     // SessionCount is incremented before use, so session numbers start at 1.
-                    ClientSession session = new ClientSession(server, server.SessionCount += 1L, tcpClient, GetUseCompression(), GetReuseConnections());
+                    ClientSession session = new ClientSession(server, Interlocked.Increment(ref server.SessionCount), tcpClient, GetUseCompression(), GetReuseConnections());
                     session.hDi0nYQ6n = tcpClient.GetStream();
                     session.hDi0nYQ6n.BeginRead(session.rZQ1MUeXU, 0, BufferSize, new AsyncCallback(ClientSession.vdtJ0knNa), session);
                 }
             }
             catch (Exception)
             {
+                tcpClient.Close();
             }
         }
 

@@ -144,6 +144,9 @@ namespace AnimatedImages {
             // The whole source image in pixels is stretched into the scaled destination, so Scale
             // changes the drawn size.
             DrawImageRegion(graphics, image, destination, 0, 0, GetImageSize(image).Width, GetImageSize(image).Height, GraphicsUnit.Pixel, attributes);
+            if (attributes != null) {
+                attributes.Dispose();
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -313,8 +313,8 @@ namespace ShapeMarkers
                 path.AddRectangle(new Rectangle(Point.Empty, bounds.Size));
                 break;
             case MarkerKind.RoundedRectangle:
-                // This replaces the empty path created above, so that first instance is dropped
-                // without being disposed.
+                // This replaces the empty path created above, which is disposed first.
+                path.Dispose();
                 path = CreateRoundedPath(bounds, CornerRadius);
                 break;
             case MarkerKind.Circle:

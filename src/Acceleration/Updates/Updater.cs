@@ -225,6 +225,10 @@ internal partial class Updater
                     }
                 }
             }
+            if (text == null)
+            {
+                return;
+            }
             var directoryName = Environment.CurrentDirectory.Replace("\"", "");
             var arguments = string.Format("/UPDATE /D={1}", text, directoryName);
             var startInfo = new ProcessStartInfo(text, arguments);
